@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.ComponentModel;
 
-namespace MeldaTra.Helper
+namespace MeldaTra.Interfaces.Helper
 {
-    public class EnumHelper
+    public static class EnumHelper
     {
         public static TEnum LookupEnumFromDescription<TEnum>(string description)
         {
@@ -36,7 +36,7 @@ namespace MeldaTra.Helper
             return (attributes != null && attributes.Length > 0) ? attributes[0].Description : value.ToString();
         }
 
-        public static string GetEnumDescription(Enum value)
+        public static string GetEnumDescription(this Enum value)
         {
             FieldInfo fi = value.GetType().GetField(value.ToString());
             DescriptionAttribute[] attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);

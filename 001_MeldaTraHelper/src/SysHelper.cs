@@ -1,6 +1,7 @@
 using System;
+using System.Collections.Generic;
 
-namespace MeldaTra.Helper
+namespace MeldaTra.Interfaces.Helper
 {
     public class SysHelper
     {
@@ -40,6 +41,31 @@ namespace MeldaTra.Helper
         public static bool isWin7
         {
             get { return _isWin7; }
+        }
+
+        /// <summary>
+        /// Windows XP is NT 5.1 (5.2 for its 64-bit edition); other systems, Unix among them,
+        /// give false.
+        /// </summary>
+        public static bool IsWinXp
+        {
+            get
+            {
+                OperatingSystem os = Environment.OSVersion;
+                return os.Platform == PlatformID.Win32NT && os.Version.Major == 5 && os.Version.Minor >= 1;
+            }
+        }
+
+        /// <summary>
+        /// Returns name when it is not in used, else the first of "name (2)", "name (3)", ...
+        /// that is not.
+        /// </summary>
+        public static string GenerateUniqueName(List<string> used, string name)
+        {
+            string candidate = name;
+            for (int i = 2; used.Contains(candidate); i++)
+                candidate = String.Format("{0} ({1})", name, i);
+            return candidate;
         }
     }
 }

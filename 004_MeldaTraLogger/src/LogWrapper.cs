@@ -1,4 +1,4 @@
-namespace MeldaTra.Logger
+namespace MeldaTra.Interfaces.Log
 {
     using System;
     using System.IO;
