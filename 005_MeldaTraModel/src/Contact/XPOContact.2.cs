@@ -5,8 +5,8 @@ using MeldaTra.Interfaces.Helper;
 namespace MeldaTra.Model.Contact {
 	public enum AddressField { City, PostalCode, State, Country, Url };
 	/// <summary>
-	/// Tells where a change came from: the user interface, another copy through the file system, or
-	/// a retry.
+	/// Tells where a change came from: the user interface, another copy through the file system, a
+	/// retry, or a forced regeneration of the contacts (the regencontact switch).
 	/// </summary>
-	public enum UpdateType { UI, FileSystem, Retry };
+	public enum UpdateType { UI, FileSystem, Retry, Forced };
 }
