@@ -29,8 +29,7 @@ namespace DevExpress.Xpo
     public sealed class SizeAttribute : Attribute
     {
         public const int Unlimited = -1;
-        public SizeAttribute(int size) { Size = size; }
-        public int Size { get; }
+        public SizeAttribute(int size) { }
     }
 
     /// <summary>The column is read only when the property is first asked for.</summary>

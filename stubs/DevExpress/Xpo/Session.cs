@@ -9,12 +9,9 @@ using DevExpress.Xpo.Metadata;
 
 namespace DevExpress.Xpo
 {
-    public enum LockingOption { None, Optimistic }
+    public enum LockingOption { None }
 
-    public interface IDataLayer
-    {
-        XPDictionary Dictionary { get; }
-    }
+    public interface IDataLayer { }
 
     /// <summary>One layer over one store that sessions on several threads share (the store serializes the calls).</summary>
     public class ThreadSafeDataLayer : IDataLayer
@@ -23,12 +20,9 @@ namespace DevExpress.Xpo
 
         public ThreadSafeDataLayer(XPDictionary dictionary, IDataStore provider)
         {
-            Dictionary = dictionary;
             Store = (SQLiteConnectionProvider)provider;
             Store.UpdateSchema(dictionary.Classes);
         }
-
-        public XPDictionary Dictionary { get; }
     }
 
     public static class XpoDefault
@@ -47,6 +41,8 @@ namespace DevExpress.Xpo
         readonly Dictionary<(Type, object), XPBaseObject> map = new Dictionary<(Type, object), XPBaseObject>();
         readonly HashSet<XPBaseObject> saving = new HashSet<XPBaseObject>();
         internal bool Materializing;
+        /// <summary>Counts changes, so collections know to filter again.</summary>
+        internal int Version;
 
         public Session(IDataLayer layer)
         {
@@ -75,6 +71,7 @@ namespace DevExpress.Xpo
         {
             if (o.IsDeleted) return;
             o.IsDeleted = true;
+            Version++;
             foreach (var p in o.ClassInfo.Aggregated)
                 foreach (XPBaseObject child in ((IEnumerable)p.GetValue(o)).Cast<XPBaseObject>().ToList())
                     Delete(child);
@@ -129,6 +126,7 @@ namespace DevExpress.Xpo
         void Fill(XPBaseObject o, Dictionary<string, object> row)
         {
             o.Loading = true;
+            Version++;
             try
             {
                 o.DelayedValues.Clear();

@@ -46,7 +46,9 @@ namespace DevExpress.Xpo
         /// <summary>Marks the object changed, so a unit of work writes it on commit.</summary>
         protected void OnChanged(string propertyName)
         {
-            if (!Loading && Session != null) Session.Changed(this);
+            if (Loading || Session == null) return;
+            Session.Version++;
+            Session.Changed(this);
         }
 
         protected object GetDelayedPropertyValue(string propertyName)

@@ -19,6 +19,7 @@ namespace DevExpress.Xpo
         readonly PersistentMember reference;
         List<T> all, view;
         CriteriaOperator filter;
+        int version;
 
         public XPCollection(Session session)
         {
@@ -59,9 +60,18 @@ namespace DevExpress.Xpo
             }
         }
 
-        // An association's children are those that still refer to the owner.
-        List<T> View => view ?? (view = All.Where(o => !Obj(o).IsDeleted && (owner == null || reference.GetValue(Obj(o)) == owner)
-                                                       && (filter == null || filter.Fit(Obj(o)))).ToList());
+        // Worked out again after any change in the session; an association's children are those
+        // that still refer to the owner.
+        List<T> View
+        {
+            get
+            {
+                if (view != null && version == Session.Version) return view;
+                version = Session.Version;
+                return view = All.Where(o => !Obj(o).IsDeleted && (owner == null || reference.GetValue(Obj(o)) == owner)
+                                             && (filter == null || filter.Fit(Obj(o)))).ToList();
+            }
+        }
 
         static XPBaseObject Obj(T o) => (XPBaseObject)(object)o;
 
@@ -150,10 +160,16 @@ namespace DevExpress.Xpo
 
         string ITypedList.GetListName(PropertyDescriptor[] listAccessors) => typeof(T).Name;
 
-        /// <summary>A descriptor per DisplayableProperties name, answering through GetMemberValue.</summary>
-        PropertyDescriptorCollection ITypedList.GetItemProperties(PropertyDescriptor[] listAccessors) =>
-            DisplayableProperties == null ? TypeDescriptor.GetProperties(typeof(T)) : new PropertyDescriptorCollection(
-                DisplayableProperties.Split(';').Where(n => n != "").Select(n => (PropertyDescriptor)new MemberDescriptor(n, typeof(T))).ToArray());
+        /// <summary>
+        /// A descriptor per DisplayableProperties name (all public properties without it), answering
+        /// through GetMemberValue; "This" is always among them, as lists keyed on the record need it.
+        /// </summary>
+        PropertyDescriptorCollection ITypedList.GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            var names = (DisplayableProperties ?? string.Join(";", typeof(T).GetProperties().Select(p => p.Name))).Split(';').Where(n => n != "").ToList();
+            if (!names.Contains("This")) names.Add("This");
+            return new PropertyDescriptorCollection(names.Select(n => (PropertyDescriptor)new MemberDescriptor(n, typeof(T))).ToArray());
+        }
     }
 
     internal sealed class MemberDescriptor : PropertyDescriptor
