@@ -554,7 +554,7 @@ namespace MeldaTra.View.Contact
          // _contactInfoPhoto
          // 
          resources.ApplyResources(this._contactInfoPhoto, "_contactInfoPhoto");
-         this._contactInfoPhoto.EditValue = global::MeldaTra.View.Contact.ContactRes.nophoto;
+         this._contactInfoPhoto.EditValue = global::MeldaTra.View.ContactRes.nophoto;
          this._contactInfoPhoto.MinimumSize = new System.Drawing.Size(103, 103);
          this._contactInfoPhoto.Name = "_contactInfoPhoto";
          this._contactInfoPhoto.Properties.AllowFocused = false;

@@ -1,0 +1,62 @@
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using MeldaTra.Interfaces;
+using MeldaTra.Presenter.Helper;
+using MeldaTra.View;
+
+namespace MeldaTra.Presenter
+{
+    /// <summary>
+    /// Builds the main window's content: the view switch and one area for each view, of which only
+    /// the one the switch names is shown.
+    /// </summary>
+    public class MasterPresenter
+    {
+        private static readonly MasterPresenter _instance = new MasterPresenter();
+
+        private ViewSwitch _viewSwitch;
+        private Panel _contactArea;
+        private Panel _calendarArea;
+
+        public static MasterPresenter Instance
+        {
+            get { return _instance; }
+        }
+
+        /// <summary>
+        /// The contact and calendar views go into their areas; until they exist the areas stay
+        /// empty, and regenContacts waits for the contact view.
+        /// </summary>
+        public void HookUpMainForm(XtraForm mainForm, bool regenContacts)
+        {
+            _contactArea = new Panel { Name = "_contactArea", Dock = DockStyle.Fill };
+            _calendarArea = new Panel { Name = "_calendarArea", Dock = DockStyle.Fill, Visible = false };
+            _viewSwitch = new ViewSwitch { Name = "_viewSwitch", Dock = DockStyle.Top };
+            _viewSwitch.ViewChanged += ViewSwitch_ViewChanged;
+
+            mainForm.SuspendLayout();
+            mainForm.Controls.Add(_contactArea);
+            mainForm.Controls.Add(_calendarArea);
+            mainForm.Controls.Add(_viewSwitch);
+            mainForm.ResumeLayout();
+
+            ICommonView commonView = (ICommonView)mainForm;
+            commonView.CaptionText = Strings.ContactCaptionText;
+            commonView.Icon = ContactRes.ContactIcon;
+        }
+
+        private void ViewSwitch_ViewChanged(object sender, ViewChangedEventArgs e)
+        {
+            _contactArea.Visible = e.View == EnumView.Contact;
+            _calendarArea.Visible = e.View == EnumView.Calendar;
+        }
+
+        /// <summary>
+        /// Releases what the presenter holds: the help viewer.
+        /// </summary>
+        public void Quit()
+        {
+            HelpFileLauncher.Close();
+        }
+    }
+}
