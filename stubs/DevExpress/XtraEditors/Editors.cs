@@ -16,10 +16,17 @@ namespace DevExpress.XtraEditors
         internal BaseControl(Control inner)
         {
             Inner = inner;
-            inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
             inner.TextChanged += (s, e) => OnTextChanged(e);
             inner.MouseClick += (s, e) => OnMouseClick(e);
+        }
+
+        // Sized here rather than docked: Mono does not lay out a control that is hidden (on a tab
+        // page not shown) and does not catch up when it is shown.
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            Inner.Size = ClientSize;
         }
 
         public override string Text
@@ -47,12 +54,12 @@ namespace DevExpress.XtraEditors
 
     public class MemoEdit : TextEdit
     {
-        public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }) { }
+        public MemoEdit() : base(new TextBox { Multiline = true, AutoSize = false, ScrollBars = ScrollBars.Vertical }) { }
 
         public string[] Lines
         {
             get { return ((TextBox)Inner).Lines; }
-            set { ((TextBox)Inner).Lines = value; }
+            set { ((TextBox)Inner).Lines = value ?? new string[0]; }
         }
     }
 

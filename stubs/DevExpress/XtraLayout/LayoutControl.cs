@@ -129,7 +129,9 @@ namespace DevExpress.XtraLayout
             bool showText = item.TextVisible && !string.IsNullOrEmpty(item.Text);
             if (showText)
             {
-                Size textSize = item.TextSize.Width > 0 ? item.TextSize : TextRenderer.MeasureText(item.Text, host.Font);
+                // The designer's TextSize was measured for its own texts; a longer caption widens it.
+                Size measured = TextRenderer.MeasureText(item.Text, host.Font);
+                Size textSize = new Size(Math.Max(item.TextSize.Width, measured.Width), Math.Max(item.TextSize.Height, measured.Height));
                 bool top = item.TextLocation == Locations.Top;
                 Label caption = (Label)Decorate(item, host, top ?
                     new Rectangle(inner.X, inner.Y, inner.Width, textSize.Height + 2) :
