@@ -91,11 +91,16 @@ namespace DevExpress.XtraEditors
 
         public DateEdit() : base(new DateTimePicker { ShowCheckBox = true, Format = DateTimePickerFormat.Short, Checked = false })
         {
-            Picker.ValueChanged += (s, e) =>
+            // Mono's picker raises no ValueChanged when its check box is toggled, so mouse and keys
+            // are watched too.
+            EventHandler picked = (s, e) =>
             {
                 if (!_showing)
                     Change(Picker.Checked ? (object)Picker.Value.Date : null);
             };
+            Picker.ValueChanged += picked;
+            Picker.MouseUp += (s, e) => picked(s, e);
+            Picker.KeyUp += (s, e) => picked(s, e);
         }
 
         DateTimePicker Picker { get { return (DateTimePicker)Inner; } }
