@@ -159,8 +159,8 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>
-        /// Reads the nodes again; the expanded and focused nodes stay so where their text path
-        /// is still there.
+        /// Reads the nodes again; a node with the text path of a node that was expanded or focused
+        /// before is so again.
         /// </summary>
         public void RefreshDataSource()
         {
