@@ -50,6 +50,24 @@ namespace MeldaTra.Interfaces {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to All Contacts.
+        /// </summary>
+        public static string ContactAllContacts {
+            get {
+                return ResourceManager.GetString("ContactAllContacts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A folder name can't be empty, end with a dot or a space....
+        /// </summary>
+        public static string ContactInvalidFolderName {
+            get {
+                return ResourceManager.GetString("ContactInvalidFolderName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to New Folder.
         /// </summary>
         public static string ContactNewFolder {
