@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Windows.Forms;
 using MeldaTra.Interfaces.Helper;
 using Xunit;
 
@@ -46,7 +47,8 @@ namespace MeldaTra.Tests.Helper
 
                 DpiHelper.EnableDPI = true;
                 float dpi;
-                using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+                using (Control control = new Control())
+                using (Graphics g = control.CreateGraphics())
                     dpi = g.DpiX;
                 Image scaled = DpiHelper.ImageScaler(image);
                 Assert.NotSame(image, scaled);
