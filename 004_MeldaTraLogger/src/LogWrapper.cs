@@ -1,3 +1,6 @@
+// log4net configures itself from the program's .config file when LogWrapper first asks for a logger.
+[assembly: log4net.Config.XmlConfigurator]
+
 namespace MeldaTra.Interfaces.Log
 {
     using System;
