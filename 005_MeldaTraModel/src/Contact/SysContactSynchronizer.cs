@@ -54,7 +54,12 @@ namespace MeldaTra.Model.Contact
             get
             {
                 if (string.IsNullOrEmpty(_contactRootPath))
-                    _contactRootPath = DataManager.CheckPath(Environment.ExpandEnvironmentVariables("%USERPROFILE%"), "Contacts");
+                {
+                    // Path.Combine, not DataManager's "{0}\{1}": Mono's folder watcher does not
+                    // map backslashes and would report nothing.
+                    _contactRootPath = Path.Combine(Environment.ExpandEnvironmentVariables("%USERPROFILE%"), "Contacts");
+                    Directory.CreateDirectory(_contactRootPath);
+                }
                 return _contactRootPath;
             }
         }

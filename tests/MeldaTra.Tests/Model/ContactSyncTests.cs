@@ -35,7 +35,7 @@ namespace MeldaTra.Tests.Model
         public ContactSyncTests()
         {
             ModelEnv.Init();
-            _root = DataManager.CheckPath(ModelEnv.Root, "Contacts");
+            _root = Path.Combine(ModelEnv.Root, "Contacts");
             if (Directory.Exists(_root))
                 Directory.Delete(_root, true);
             // Folder paths as the folder tree gives them to SetFilter.
@@ -142,7 +142,7 @@ namespace MeldaTra.Tests.Model
         }
 
         [Fact]
-        public void FileSystemPassRereadsChangedFileAndDropsRecordOfDeletedFile()
+        public void WatcherPassRereadsChangedFileAndDropsRecordOfDeletedFile()
         {
             string ada = Path.Combine(_root, "Ada.contact");
             WriteContact(ada, "Ada", "Lovelace");
@@ -153,7 +153,6 @@ namespace MeldaTra.Tests.Model
             WriteContact(ada, "Ada", "Byron");
             Touch(ada);
             File.Delete(Path.Combine(_work, "Bob.contact"));
-            _data.SysContactSynchronizer.TriggerSyncDB(UpdateType.FileSystem);
 
             WaitFor(() => Records().Count == 1 && Records()[0].LastName == "Byron");
         }
