@@ -192,7 +192,7 @@ namespace MeldaTra.Model.Contact
             {
                 string path = Path.Combine(filterPath, Path.GetFileName(file));
                 seen.Add(path);
-                XPOContact rec;
+                XPOContact rec, created = null;
                 byPath.TryGetValue(path, out rec);
                 try
                 {
@@ -201,7 +201,7 @@ namespace MeldaTra.Model.Contact
                         continue;
                     XDocument doc = XDocument.Load(path);
                     if (rec == null)
-                        rec = new XPOContact(uow);
+                        rec = created = new XPOContact(uow);
                     ContactFile.Read(doc, rec);
                     rec.Path = path;
                     rec.FilterPath = filterPath;
@@ -211,6 +211,9 @@ namespace MeldaTra.Model.Contact
                 }
                 catch (Exception ex)
                 {
+                    // A record begun for a file that fails is not stored.
+                    if (created != null)
+                        created.Delete();
                     failed.Add(string.Format("{0}: {1}", path, ex.Message));
                 }
             }
@@ -265,6 +268,7 @@ namespace MeldaTra.Model.Contact
         {
             string name = !string.IsNullOrEmpty(rec.FormattedName) ? rec.FormattedName
                 : string.Join(" ", new[] { rec.FirstName, rec.LastName }.Where(s => !string.IsNullOrEmpty(s)).ToArray());
+            name = name.Trim();
             if (string.IsNullOrEmpty(name))
                 name = "Contact";
             foreach (char c in Path.GetInvalidFileNameChars())

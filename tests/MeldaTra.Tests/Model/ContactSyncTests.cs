@@ -79,6 +79,15 @@ namespace MeldaTra.Tests.Model
         }
 
         /// <summary>
+        /// The records' last names in order; each test uses its own names, so the records an earlier
+        /// test left are not taken for this one's.
+        /// </summary>
+        private static string LastNames()
+        {
+            return string.Join(" ", Records().Select(r => r.LastName).OrderBy(n => n));
+        }
+
+        /// <summary>
         /// Pumps the form's messages (the synchronizer reports through the tree list's Invoke) until done.
         /// </summary>
         private static void WaitFor(Func<bool> done)
@@ -114,7 +123,7 @@ namespace MeldaTra.Tests.Model
                 Entry("Url", "<c:Value>http://stone.example</c:Value>", "Business"));
 
             Start(false);
-            WaitFor(() => Records().Count == 2);
+            WaitFor(() => LastNames() == "Lovelace Stone");
 
             var ada = Records().Single(r => r.FirstName == "Ada");
             Assert.Equal(new[] { "Ada Lovelace", "Lovelace", "ada@home", "ada@home", "111", "333", "333" },
@@ -145,22 +154,23 @@ namespace MeldaTra.Tests.Model
         public void WatcherPassRereadsChangedFileAndDropsRecordOfDeletedFile()
         {
             string ada = Path.Combine(_root, "Ada.contact");
-            WriteContact(ada, "Ada", "Lovelace");
-            WriteContact(Path.Combine(_work, "Bob.contact"), "Bob", "Stone");
+            WriteContact(ada, "Ada", "King");
+            WriteContact(Path.Combine(_work, "Bob.contact"), "Bob", "Moss");
             Start(false);
-            WaitFor(() => Records().Count == 2);
+            WaitFor(() => LastNames() == "King Moss");
 
             WriteContact(ada, "Ada", "Byron");
             Touch(ada);
             File.Delete(Path.Combine(_work, "Bob.contact"));
 
-            WaitFor(() => Records().Count == 1 && Records()[0].LastName == "Byron");
+            WaitFor(() => LastNames() == "Byron");
         }
 
         [Fact]
         public void ExportMakesRewritesAndDeletesFileKeepingUnknownElements()
         {
             Start(false);
+            WaitFor(() => Records().Count == 0);
             int oid;
             using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
             {
@@ -223,17 +233,14 @@ namespace MeldaTra.Tests.Model
         [Fact]
         public void ForcedRebuildsRecordsSkippingAndLoggingUnreadableFile()
         {
-            // LogWrapper logs only when the program's .config file is there.
-            string config = string.Format("{0}{1}.config", AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.FriendlyName);
-            File.WriteAllText(config, "<configuration />");
             var log = new MemoryAppender();
             BasicConfigurator.Configure(LogManager.GetRepository(typeof(LogWrapper).Assembly), log);
             try
             {
-                WriteContact(Path.Combine(_root, "Ada.contact"), "Ada", "Lovelace");
-                WriteContact(Path.Combine(_work, "Bob.contact"), "Bob", "Stone");
+                WriteContact(Path.Combine(_root, "Ada.contact"), "Ada", "Hart");
+                WriteContact(Path.Combine(_work, "Bob.contact"), "Bob", "Lane");
                 Start(false);
-                WaitFor(() => Records().Count == 2);
+                WaitFor(() => LastNames() == "Hart Lane");
                 int oldOid = Records().Single(r => r.FirstName == "Ada").Oid;
                 using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
                 {
@@ -246,12 +253,11 @@ namespace MeldaTra.Tests.Model
                 Start(true);
                 WaitFor(() => log.GetEvents().Any(e => e.RenderedMessage.Contains("Broken.contact")));
                 var records = Records();
-                Assert.Equal(new[] { "Lovelace", "Stone" }, records.Select(r => r.LastName).OrderBy(n => n));
+                Assert.Equal("Hart Lane", LastNames());
                 Assert.DoesNotContain(oldOid, records.Select(r => r.Oid));
             }
             finally
             {
-                File.Delete(config);
                 LogManager.GetRepository(typeof(LogWrapper).Assembly).ResetConfiguration();
             }
         }

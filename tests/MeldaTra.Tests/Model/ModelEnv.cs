@@ -20,6 +20,10 @@ namespace MeldaTra.Tests.Model
             Directory.CreateDirectory(Root);
             Environment.SetEnvironmentVariable("LOCALAPPDATA", Root);
             Environment.SetEnvironmentVariable("USERPROFILE", Root);
+            // LogWrapper logs only when the program's .config file is there; the test host has none.
+            string config = string.Format("{0}{1}.config", AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.FriendlyName);
+            if (!File.Exists(config))
+                File.WriteAllText(config, "<configuration />");
             DataManager.InitDal(DataManager.DalType.Contact, DbPath(DataManager.MeldaTraDataFile.ContactDB),
                 new[] { typeof(XPOContact), typeof(XPOAddress), typeof(XPOEmail), typeof(XPOPhone) });
             DataManager.InitDal(DataManager.DalType.Calendar, DbPath(DataManager.MeldaTraDataFile.CalendarDB),
