@@ -49,7 +49,7 @@ namespace MeldaTra.CalendarAccess
         {
             // The trailing wildcard matches every file in the base path whose name starts with the
             // calendar file's description, not just the one file.
-            string watchfile = string.Format("{0}*", EnumHelper.GetEnumDescription(DataManager.MeldaTraDataFile.Calendar));
+            string watchfile = string.Format("{0}*", EnumHelper.GetEnumDescription(DataManager.MeldaTraDataFile.CalendarDB));
             _databaseWatcher = new FileSystemWatcher(DataManager.BasePath, watchfile);
             _databaseWatcher.Changed += new FileSystemEventHandler(DatabaseDeletedCreatedRenamedChanged);
             _databaseWatcher.Renamed += new RenamedEventHandler(DatabaseDeletedCreatedRenamedChanged);

@@ -43,6 +43,8 @@ namespace DevExpress.Xpo
         internal bool Materializing;
         /// <summary>Counts changes, so collections know to filter again.</summary>
         internal int Version;
+        /// <summary>Told of each Save and Delete (the scheduler storage keeps exception records with their pattern).</summary>
+        internal Action<XPBaseObject> ObjectSaved, ObjectDeleted;
 
         public Session(IDataLayer layer)
         {
@@ -76,6 +78,7 @@ namespace DevExpress.Xpo
                 foreach (XPBaseObject child in ((IEnumerable)p.GetValue(o)).Cast<XPBaseObject>().ToList())
                     Delete(child);
             Deleted(o);
+            ObjectDeleted?.Invoke(o);
         }
 
         internal XPBaseObject GetObjectByKey(Type type, object key, bool fromDb)

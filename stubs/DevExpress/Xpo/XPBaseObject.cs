@@ -73,7 +73,11 @@ namespace DevExpress.Xpo
             return (XPCollection<T>)c;
         }
 
-        public void Save() => Session.Save(this);
+        public void Save()
+        {
+            Session.Save(this);
+            Session.ObjectSaved?.Invoke(this);
+        }
         /// <summary>Deletes the object and the children of its aggregated collections.</summary>
         public void Delete() => Session.Delete(this);
         /// <summary>Reads the object's members from the database again.</summary>
