@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using MeldaTra.Interfaces.Helper;
 using MeldaTra.Model;
@@ -20,11 +21,21 @@ namespace MeldaTra.Tests.Model
             Directory.CreateDirectory(Root);
             Environment.SetEnvironmentVariable("LOCALAPPDATA", Root);
             Environment.SetEnvironmentVariable("USERPROFILE", Root);
+            // Mono's file watcher takes DataManager's backslash data folder literally, while
+            // MONO_IOMAP maps file calls to the nested folders: the literal folder is made the real
+            // one and the nested path a link to it, so watchers on the data folder see its files.
+            string literal = Root + @"\Alririo\MeldaTra";
+            Directory.CreateDirectory(Path.Combine(Root, "Alririo"));
+            Run("mkdir", "\"" + literal + "\"");
+            Run("ln", "-s \"" + literal + "\" \"" + Path.Combine(Root, "Alririo", "MeldaTra") + "\"");
             DataManager.InitDal(DataManager.DalType.Contact, DbPath(DataManager.MeldaTraDataFile.ContactDB),
                 new[] { typeof(XPOContact), typeof(XPOAddress), typeof(XPOEmail), typeof(XPOPhone) });
             DataManager.InitDal(DataManager.DalType.Calendar, DbPath(DataManager.MeldaTraDataFile.CalendarDB),
                 new[] { typeof(XPOAppointment), typeof(XPOResource), typeof(XPOAppointmentLabel) });
         }
+
+        static void Run(string command, string arguments) =>
+            Process.Start(new ProcessStartInfo(command, arguments) { UseShellExecute = false }).WaitForExit();
 
         static string DbPath(DataManager.MeldaTraDataFile file) =>
             string.Format(DataManager.MeldaTraPath.PathFmt.GetEnumDescription(), DataManager.BasePath, file.GetEnumDescription());
