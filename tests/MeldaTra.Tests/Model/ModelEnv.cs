@@ -21,6 +21,10 @@ namespace MeldaTra.Tests.Model
             Directory.CreateDirectory(Root);
             Environment.SetEnvironmentVariable("LOCALAPPDATA", Root);
             Environment.SetEnvironmentVariable("USERPROFILE", Root);
+            // LogWrapper logs only when the program's .config file is there; the test host has none.
+            string config = string.Format("{0}{1}.config", AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.FriendlyName);
+            if (!File.Exists(config))
+                File.WriteAllText(config, "<configuration />");
             // Mono's file watcher takes DataManager's backslash data folder literally, while
             // MONO_IOMAP maps file calls to the nested folders: the literal folder is made the real
             // one and the nested path a link to it, so watchers on the data folder see its files.
