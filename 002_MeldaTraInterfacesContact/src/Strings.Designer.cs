@@ -113,6 +113,15 @@ namespace MeldaTra.Interfaces {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to iCalendar files (*.ics)|*.ics|All files (*.*)|*.*.
+        /// </summary>
+        public static string CalendarImportFileFilter {
+            get {
+                return ResourceManager.GetString("CalendarImportFileFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Unspecified.
         /// </summary>
         public static string GenderUnspecified {

@@ -3,6 +3,7 @@ using DevExpress.XtraEditors;
 using MeldaTra.Interfaces;
 using MeldaTra.Presenter.Helper;
 using MeldaTra.View;
+using MeldaTra.View.Calendar;
 
 namespace MeldaTra.Presenter
 {
@@ -17,6 +18,7 @@ namespace MeldaTra.Presenter
         private ViewSwitch _viewSwitch;
         private Panel _contactArea;
         private Panel _calendarArea;
+        private CalendarPresenter _calendarPresenter;
 
         public static MasterPresenter Instance
         {
@@ -40,6 +42,10 @@ namespace MeldaTra.Presenter
             mainForm.Controls.Add(_viewSwitch);
             mainForm.ResumeLayout();
 
+            CalendarView calendarView = new CalendarView { Name = "_calendarView", Dock = DockStyle.Fill };
+            _calendarArea.Controls.Add(calendarView);
+            _calendarPresenter = new CalendarPresenter(calendarView, mainForm);
+
             ICommonView commonView = (ICommonView)mainForm;
             commonView.CaptionText = Strings.ContactCaptionText;
             commonView.Icon = ContactRes.ContactIcon;
@@ -57,6 +63,7 @@ namespace MeldaTra.Presenter
         public void Quit()
         {
             HelpFileLauncher.Close();
+            _calendarPresenter.Quit();
         }
     }
 }

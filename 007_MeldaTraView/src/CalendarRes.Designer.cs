@@ -49,5 +49,32 @@ namespace MeldaTra.View {
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New Calendar.
+        /// </summary>
+        public static string CalendarNew {
+            get {
+                return ResourceManager.GetString("CalendarNew", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Delete Calendar.
+        /// </summary>
+        public static string CalendarDelete {
+            get {
+                return ResourceManager.GetString("CalendarDelete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Import....
+        /// </summary>
+        public static string CalendarImport {
+            get {
+                return ResourceManager.GetString("CalendarImport", resourceCulture);
+            }
+        }
     }
 }
