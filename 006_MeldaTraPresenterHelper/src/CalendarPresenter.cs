@@ -34,6 +34,8 @@ namespace MeldaTra.Presenter
             _calendarData.DynamicLabel.LabelCheckedChanged += LabelCheckedChanged;
             _calendarData.DynamicLabel.LabelChanged += RefreshLabels;
             _calendarData.UpdateDataBase += UpdateDataBase;
+            view.Storage.AppointmentsInserted += AppointmentsSaved;
+            view.Storage.AppointmentsChanged += AppointmentsSaved;
             view.NewCalendar += NewCalendar;
             view.DeleteCalendar += DeleteCalendar;
             view.ImportCalendar += ImportCalendar;
@@ -117,6 +119,23 @@ namespace MeldaTra.Presenter
                         return;
                     int labelId = form.ImportAsNew ? CreateLabel(reader.Name ?? Path.GetFileNameWithoutExtension(dialog.FileName)) : form.SelectedCalendarIndex;
                     reader.AddTo(_view.Storage, labelId);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stamps an added or changed appointment's record with the UTC time and saves it, as
+        /// FendeDex.AppointmentSave does, so the sync engine sees the change.
+        /// </summary>
+        private void AppointmentsSaved(object sender, PersistentObjectsEventArgs e)
+        {
+            foreach (Appointment apt in e.Objects)
+            {
+                XPOAppointment record = apt.GetSourceObject(_view.Storage) as XPOAppointment;
+                if (record != null)
+                {
+                    record.LastModifiedTime = DateTime.Now.ToUniversalTime();
+                    record.Save();
                 }
             }
         }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Xpo;
 using DevExpress.XtraScheduler.Native;
 using DevExpress.XtraScheduler.UI;
 
@@ -53,10 +54,20 @@ namespace DevExpress.XtraScheduler
             set
             {
                 if (_storage != null)
-                    _storage.Changed -= OnStorageChanged;
+                {
+                    _storage.AppointmentsInserted -= OnStorageChanged;
+                    _storage.AppointmentsChanged -= OnStorageChanged;
+                    _storage.AppointmentsDeleted -= OnStorageChanged;
+                    _storage.AppointmentCollectionLoaded -= OnStorageChanged;
+                }
                 _storage = value;
                 if (_storage != null)
-                    _storage.Changed += OnStorageChanged;
+                {
+                    _storage.AppointmentsInserted += OnStorageChanged;
+                    _storage.AppointmentsChanged += OnStorageChanged;
+                    _storage.AppointmentsDeleted += OnStorageChanged;
+                    _storage.AppointmentCollectionLoaded += OnStorageChanged;
+                }
                 ShowSpan();
             }
         }
@@ -197,7 +208,7 @@ namespace DevExpress.XtraScheduler
             if (apt != null)
             {
                 Button delete = new Button { Text = "Delete", DialogResult = DialogResult.Abort };
-                delete.Click += (s, e) => _storage.Appointments.Remove(_apt);
+                delete.Click += (s, e) => ((XPBaseObject)_apt.GetSourceObject(_storage)).Delete();
                 buttons.Controls.Add(delete);
             }
             Controls.Add(table);

@@ -13,18 +13,48 @@ namespace DevExpress.XtraScheduler
 
     public class SchedulerStorage : Component
     {
+        public SchedulerStorage()
+        {
+            Appointments.Owner = this;
+        }
+
         public AppointmentStorage Appointments { get; } = new AppointmentStorage();
         public ResourceStorage Resources { get; } = new ResourceStorage();
+
+        /// <summary>Raised after appointments were written to new records, written to their records, or their records deleted.</summary>
+        public event PersistentObjectsEventHandler AppointmentsInserted, AppointmentsChanged, AppointmentsDeleted;
+        /// <summary>Raised after RefreshData.</summary>
+        public event EventHandler AppointmentCollectionLoaded;
+
+        internal void OnWritten(Appointment apt, bool inserted) => (inserted ? AppointmentsInserted : AppointmentsChanged)?.Invoke(this, new PersistentObjectsEventArgs(apt));
+
+        internal void OnDeleted(Appointment apt) => AppointmentsDeleted?.Invoke(this, new PersistentObjectsEventArgs(apt));
 
         /// <summary>Held only: the storage reads its records when asked.</summary>
         public void BeginUpdate() { }
         public void EndUpdate() { }
 
         /// <summary>Reads every appointment from the records again.</summary>
-        public void RefreshData() => Appointments.Refresh();
+        public void RefreshData()
+        {
+            Appointments.Refresh();
+            AppointmentCollectionLoaded?.Invoke(this, EventArgs.Empty);
+        }
 
         /// <summary>A new appointment (a pattern has a daily RecurrenceInfo); stored once added.</summary>
         public Appointment CreateAppointment(AppointmentType type) => new Appointment(type);
+    }
+
+    public delegate void PersistentObjectsEventHandler(object sender, PersistentObjectsEventArgs e);
+
+    public class PersistentObjectsEventArgs : EventArgs
+    {
+        internal PersistentObjectsEventArgs(Appointment apt)
+        {
+            Objects = new AppointmentBaseCollection { apt };
+        }
+
+        public AppointmentBaseCollection Objects { get; }
     }
 
     /// <summary>The record members (property names, as GetMemberValue takes them) appointments map to.</summary>
@@ -84,6 +114,7 @@ namespace DevExpress.XtraScheduler
         Session _session;
         Dictionary<object, Appointment> _bound = new Dictionary<object, Appointment>();
         readonly AppointmentCollection _items = new AppointmentCollection();
+        internal SchedulerStorage Owner;
 
         public AppointmentMappingInfo Mappings { get; } = new AppointmentMappingInfo();
         public AppointmentCustomFieldMappingCollection CustomFieldMappings { get; } = new AppointmentCustomFieldMappingCollection();
@@ -214,9 +245,11 @@ namespace DevExpress.XtraScheduler
         {
             if (!(_dataSource is IList list))
                 return;
+            bool inserted = apt.Record == null;
             WriteRecord(apt, list, apt.RecurrenceInfo?.ToText(ToStore));
             foreach (Appointment e in apt.Exceptions)
                 WriteRecord(e, list, RecurrenceInfo.Join(new Dictionary<string, object> { ["Id"] = apt.RecurrenceInfo.Id, ["Index"] = e.RecurrenceIndex }));
+            Owner?.OnWritten(apt, inserted);
         }
 
         void WriteRecord(Appointment apt, IList list, string recurrenceText)
@@ -263,6 +296,7 @@ namespace DevExpress.XtraScheduler
             _items.Remove(apt);
             foreach (Appointment e in apt.Exceptions.Concat(apt.RemovedExceptions).Where(e => e.Record != null).ToList())
                 ((XPBaseObject)e.Record).Delete();
+            Owner?.OnDeleted(apt);
         }
     }
 }
