@@ -49,7 +49,7 @@ namespace MeldaTra.Presenter
         }
 
         /// <summary>
-        /// Reads the labels again into the storage.
+        /// Reads the labels again into the storage and the calendar list.
         /// </summary>
         private void RefreshLabels()
         {
@@ -57,6 +57,7 @@ namespace MeldaTra.Presenter
             _view.Storage.Appointments.Labels.Clear();
             _view.Storage.Appointments.Labels.AddRange(_calendarData.Labels);
             _view.Storage.RefreshData();
+            _view.CalendarList.RefreshDataSource();
         }
 
         /// <summary>
@@ -68,7 +69,6 @@ namespace MeldaTra.Presenter
             int labelId = _calendarData.Labels.Count;
             _calendarData.CreateLabel(SysHelper.GenerateUniqueName(used, name), labelId);
             RefreshLabels();
-            _view.CalendarList.RefreshDataSource();
             return labelId;
         }
 
@@ -155,7 +155,6 @@ namespace MeldaTra.Presenter
             _calendarData.XPOAppointments.Reload();
             _calendarData.SetupAppointmentFilter();
             RefreshLabels();
-            _view.CalendarList.RefreshDataSource();
         }
 
         /// <summary>
