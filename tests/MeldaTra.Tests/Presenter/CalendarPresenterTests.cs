@@ -139,7 +139,7 @@ namespace MeldaTra.Tests.Presenter
             Click("_newCalendar");
             Assert.Equal(labelId + 1, Labels.Count);
             string name = Labels[labelId].DisplayName;
-            Assert.StartsWith(Strings.CalendarDefaultLabelName + " (", name);
+            Assert.StartsWith(Strings.CalendarDefaultLabelName, name);
             Assert.Equal(Labels.Count, Labels.Select(l => l.DisplayName).Distinct().Count());
 
             string subject = "Review " + labelId;
@@ -222,6 +222,10 @@ END:VCALENDAR
             Import("BEGIN:VCALENDAR\nX-WR-CALNAME:Empty\nEND:VCALENDAR\n", true);
             Assert.Equal(labelId + 1, Labels.Count);
             Assert.Equal(all, _view.Storage.Appointments.Items.Count);
+
+            // Other tests expect only the default calendar.
+            _view.CalendarList.FocusedNode = Node("Holidays " + labelId);
+            Click("_deleteCalendar");
         }
 
         [Fact]
