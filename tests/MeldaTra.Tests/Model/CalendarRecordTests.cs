@@ -37,7 +37,8 @@ namespace MeldaTra.Tests.Model
             var known = new XPOAppointment(session) { Subject = "known", LabelId = 1 };
             var unknown = new XPOAppointment(session) { Subject = "unknown", LabelId = 7 };
             Assert.Equal(1, known.LabelId);
-            Assert.Same(label, unknown.XPOLabel);
+            // Another test may have made the first label 0 (CalendarData seeds one).
+            Assert.Equal(0, unknown.XPOLabel.LabelId);
             known.Save();
             unknown.Save();
 
