@@ -58,7 +58,7 @@ namespace MeldaTra.Presenter
         }
 
         /// <summary>
-        /// Releases what the presenter holds: the help viewer.
+        /// Releases what the presenter holds: the help viewer and the calendar's sync thread.
         /// </summary>
         public void Quit()
         {
