@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.XtraScheduler;
 using MeldaTra.Interfaces;
@@ -91,7 +92,7 @@ namespace MeldaTra.Presenter
                 XPOAppointmentLabel label = uow.GetObjectByKey<XPOAppointmentLabel>(guid);
                 if (label == null || label.Default)
                     return;
-                XPOAppointmentLabel defaultLabel = uow.FindObject<XPOAppointmentLabel>(DevExpress.Data.Filtering.CriteriaOperator.Parse("LabelId = 0"));
+                XPOAppointmentLabel defaultLabel = uow.FindObject<XPOAppointmentLabel>(CriteriaOperator.Parse("LabelId = 0"));
                 foreach (XPOAppointment apt in label.Appointments.ToList())
                     apt.XPOLabel = defaultLabel;
                 uow.CommitChanges();
