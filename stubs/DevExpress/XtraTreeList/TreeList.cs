@@ -3,6 +3,7 @@
 // a root object whose children and cells the VirtualTree* events give (virtual). A node shows the
 // first visible column as its text and a bool cell as its check box; a label edit or a check goes
 // through ValidatingEditor and is then stored (the record's property or VirtualTreeSetCellValue).
+// Selection holds the focused node, and with MultiSelect also the nodes focused with Ctrl held.
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,6 +26,7 @@ namespace DevExpress.XtraTreeList
         public TreeList()
         {
             Columns = new TreeListColumnCollection(this);
+            Selection = new TreeListMultiSelection();
             LabelEdit = true;
             HideSelection = false;
         }
@@ -42,6 +44,7 @@ namespace DevExpress.XtraTreeList
         public event GetSelectImageEventHandler GetSelectImage;
 
         public TreeListColumnCollection Columns { get; private set; }
+        public TreeListMultiSelection Selection { get; private set; }
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
@@ -169,6 +172,7 @@ namespace DevExpress.XtraTreeList
             List<string> expanded = new List<string>();
             Walk(base.Nodes, n => { if (n.IsExpanded) expanded.Add(n.FullPath); });
             BeginUpdate();
+            Selection.Clear();
             base.Nodes.Clear();
             IList list = List;
             if (_dataSource != null)
@@ -288,6 +292,10 @@ namespace DevExpress.XtraTreeList
         {
             if (node == _focusedNode)
                 return;
+            if (!OptionsSelection.MultiSelect || (ModifierKeys & Keys.Control) == 0)
+                Selection.Clear();
+            if (node != null)
+                Selection.Add(node);
             _focusedNode = node;
             if (FocusedNodeChanged != null)
                 FocusedNodeChanged(this, new FocusedNodeChangedEventArgs());
@@ -347,6 +355,48 @@ namespace DevExpress.XtraTreeList
                 action(node);
                 Walk(node.Items, action);
             }
+        }
+    }
+
+    /// <summary>
+    /// The selected nodes, highlighted.
+    /// </summary>
+    public class TreeListMultiSelection : IEnumerable
+    {
+        private readonly List<TreeListNode> _nodes = new List<TreeListNode>();
+
+        public int Count
+        {
+            get { return _nodes.Count; }
+        }
+
+        public TreeListNode this[int index]
+        {
+            get { return _nodes[index]; }
+        }
+
+        public void Add(TreeListNode node)
+        {
+            if (_nodes.Contains(node))
+                return;
+            _nodes.Add(node);
+            node.BackColor = System.Drawing.SystemColors.Highlight;
+            node.ForeColor = System.Drawing.SystemColors.HighlightText;
+        }
+
+        public void Clear()
+        {
+            foreach (TreeListNode node in _nodes)
+            {
+                node.BackColor = System.Drawing.Color.Empty;
+                node.ForeColor = System.Drawing.Color.Empty;
+            }
+            _nodes.Clear();
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return _nodes.GetEnumerator();
         }
     }
 }

@@ -93,6 +93,7 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; }
+        public bool MultiSelect { get; set; }
     }
 
     public class TreeListOptionsView
