@@ -90,7 +90,8 @@ namespace MeldaTra.Interfaces.Contact
     }
 
     /// <summary>
-    /// Create a folder under Path, or delete the folder at Path.
+    /// Create a folder under Path, or delete the folder at Path; the handler gives a created
+    /// folder's path in NewPath.
     /// </summary>
     public class DeleteOrCreateFolderEventArgs : EventArgs
     {
@@ -102,5 +103,6 @@ namespace MeldaTra.Interfaces.Contact
 
         public bool Create { get; private set; }
         public string Path { get; private set; }
+        public string NewPath { get; set; }
     }
 }

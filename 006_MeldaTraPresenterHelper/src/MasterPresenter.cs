@@ -3,6 +3,7 @@ using DevExpress.XtraEditors;
 using MeldaTra.Interfaces;
 using MeldaTra.Presenter.Helper;
 using MeldaTra.View;
+using MeldaTra.View.Contact;
 
 namespace MeldaTra.Presenter
 {
@@ -17,6 +18,8 @@ namespace MeldaTra.Presenter
         private ViewSwitch _viewSwitch;
         private Panel _contactArea;
         private Panel _calendarArea;
+        private ContactView _contactView;
+        private ContactPresenter _contactPresenter;
 
         public static MasterPresenter Instance
         {
@@ -24,8 +27,8 @@ namespace MeldaTra.Presenter
         }
 
         /// <summary>
-        /// The contact and calendar views go into their areas; until they exist the areas stay
-        /// empty, and regenContacts waits for the contact view.
+        /// The contact and calendar views go into their areas; until the calendar view exists its
+        /// area stays empty. The contact presenter watches the folder on the main form's thread.
         /// </summary>
         public void HookUpMainForm(XtraForm mainForm, bool regenContacts)
         {
@@ -33,6 +36,9 @@ namespace MeldaTra.Presenter
             _calendarArea = new Panel { Name = "_calendarArea", Dock = DockStyle.Fill, Visible = false };
             _viewSwitch = new ViewSwitch { Name = "_viewSwitch", Dock = DockStyle.Top };
             _viewSwitch.ViewChanged += ViewSwitch_ViewChanged;
+            _contactView = new ContactView { Name = "_contactView", Dock = DockStyle.Fill };
+            _contactArea.Controls.Add(_contactView);
+            _contactPresenter = new ContactPresenter(_contactView, mainForm, regenContacts);
 
             mainForm.SuspendLayout();
             mainForm.Controls.Add(_contactArea);
@@ -52,11 +58,12 @@ namespace MeldaTra.Presenter
         }
 
         /// <summary>
-        /// Releases what the presenter holds: the help viewer.
+        /// Releases what the presenter holds: the help viewer and the contact store's threads.
         /// </summary>
         public void Quit()
         {
             HelpFileLauncher.Close();
+            _contactPresenter.Quit();
         }
     }
 }

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Xpo;
+using MeldaTra.Interfaces.Contact;
+using MeldaTra.Interfaces.Helper;
+using MeldaTra.Model;
+using MeldaTra.Model.Contact;
+using MeldaTra.View.Contact;
+
+namespace MeldaTra.Presenter
+{
+    /// <summary>
+    /// Does the contact view's jobs on the contact store: ContactData keeps the records in step
+    /// with the Contacts folder, and edits reach the files through the synchronizer's UI pass.
+    /// ImportVcf and ExportVcf are not handled yet.
+    /// </summary>
+    public class ContactPresenter
+    {
+        private const string ContactFileFmt = "{0}\\{1}.contact";
+
+        private readonly IView _view;
+        private readonly ContactData _contactData;
+
+        /// <summary>
+        /// synchroObject is the main form, on whose thread the folder watcher reports.
+        /// </summary>
+        public ContactPresenter(IView view, ISynchronizeInvoke synchroObject, bool regenContacts)
+        {
+            _view = view;
+            _contactData = new ContactData(synchroObject, regenContacts);
+            _contactData.Attach(_view.ContactList);
+            _contactData.ContactDBUpdated += ContactData_ContactDBUpdated;
+
+            _view.FocusedContactChanged += View_FocusedContactChanged;
+            _view.FilterDataSource += View_FilterDataSource;
+            _view.DisplayDetailsOrCreateNew += View_DisplayDetailsOrCreateNew;
+            _view.DeleteContacts += View_DeleteContacts;
+            _view.MoveOrCopyContacts += View_MoveOrCopyContacts;
+            _view.SendMailTo += View_SendMailTo;
+            _view.DeleteOrCreateFolder += View_DeleteOrCreateFolder;
+            _view.ContactRootPath = _contactData.ContactRootPath;
+        }
+
+        private void ContactData_ContactDBUpdated()
+        {
+            if (_view.IsDataReloadAllowed)
+                _contactData.ReloadDataSource();
+        }
+
+        private void View_FocusedContactChanged(object sender, FocusedContactChangedEventArgs e)
+        {
+            _view.PreviewPanel.LoadInfo(e.ContactId < 0 ? null : _contactData.UIContactDataSource.Lookup(e.ContactId));
+        }
+
+        private void View_FilterDataSource(object sender, FilterDataSourceEventArgs e)
+        {
+            _contactData.SetFilter(e.FilterPath, e.FilterText);
+        }
+
+        /// <summary>
+        /// InfoEdit on the contact, or on a new one in e.Path; OK saves it and has the UI pass write
+        /// its file. Reloads wait while the form is open.
+        /// </summary>
+        private void View_DisplayDetailsOrCreateNew(object sender, DisplayDetailsOrCreateNewEventArgs e)
+        {
+            _view.IsDataReloadAllowed = false;
+            try
+            {
+                using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
+                {
+                    XPOContact contact = e.CreateNew
+                        ? new XPOContact(uow) { FilterPath = e.Path, ChangeType = ChangeType.New }
+                        : ContactData.GetContactRecord(e.ContactId, uow);
+                    if (contact == null)
+                        return;
+                    using (InfoEdit edit = new InfoEdit(contact))
+                    {
+                        if (edit.ShowDialog() != DialogResult.OK)
+                            return;
+                        edit.SaveInfo(contact);
+                    }
+                    // A record still waiting to be written as New stays New.
+                    if (contact.ChangeType == ChangeType.None)
+                        contact.ChangeType = ChangeType.Changed;
+                    uow.CommitChanges();
+                }
+            }
+            finally
+            {
+                _view.IsDataReloadAllowed = true;
+            }
+            _contactData.SysContactSynchronizer.TriggerSyncDB(UpdateType.UI);
+        }
+
+        private void View_DeleteContacts(object sender, ContactsEventArgs e)
+        {
+            using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
+            {
+                foreach (int id in e.ContactIds)
+                {
+                    XPOContact contact = ContactData.GetContactRecord(id, uow);
+                    if (contact != null)
+                        contact.ChangeType = ChangeType.Deleted;
+                }
+                uow.CommitChanges();
+            }
+            _contactData.SysContactSynchronizer.TriggerSyncDB(UpdateType.UI);
+        }
+
+        /// <summary>
+        /// Moves or copies the contacts' files; the folder watcher's pass then updates the
+        /// records. A file gets a name not yet used in the target folder; a move into the folder
+        /// the file is in does nothing.
+        /// </summary>
+        private void View_MoveOrCopyContacts(object sender, MoveOrCopyEventArgs e)
+        {
+            using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
+            {
+                foreach (int id in e.ContactIds)
+                {
+                    XPOContact contact = ContactData.GetContactRecord(id, uow);
+                    if (contact == null || !File.Exists(contact.Path))
+                        continue;
+                    if (e.Move && SamePath(Path.GetDirectoryName(contact.Path), e.TargetPath))
+                        continue;
+                    List<string> used = Directory.GetFiles(e.TargetPath, "*.contact").Select(Path.GetFileNameWithoutExtension).ToList();
+                    string name = SysHelper.GenerateUniqueName(used, Path.GetFileNameWithoutExtension(contact.Path));
+                    string target = string.Format(ContactFileFmt, e.TargetPath, name);
+                    if (e.Move)
+                        File.Move(contact.Path, target);
+                    else
+                        File.Copy(contact.Path, target);
+                }
+            }
+        }
+
+        private static bool SamePath(string a, string b)
+        {
+            return string.Equals(Path.GetFullPath(a.Replace('\\', Path.DirectorySeparatorChar)).TrimEnd(Path.DirectorySeparatorChar),
+                Path.GetFullPath(b.Replace('\\', Path.DirectorySeparatorChar)).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// One mailto: link with the contacts' e-mail addresses, for the system's mail program.
+        /// </summary>
+        private void View_SendMailTo(object sender, ContactsEventArgs e)
+        {
+            List<string> addresses = new List<string>();
+            using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
+            {
+                foreach (int id in e.ContactIds)
+                {
+                    XPOContact contact = ContactData.GetContactRecord(id, uow);
+                    if (contact != null && !string.IsNullOrEmpty(contact.Email))
+                        addresses.Add(contact.Email);
+                }
+            }
+            Process.Start("mailto:" + string.Join(",", addresses));
+        }
+
+        private void View_DeleteOrCreateFolder(object sender, DeleteOrCreateFolderEventArgs e)
+        {
+            if (e.Create)
+                e.NewPath = _contactData.CreateFolder(e.Path);
+            else
+                _contactData.DeleteFolder(e.Path);
+        }
+
+        /// <summary>
+        /// Stops ContactData's threads.
+        /// </summary>
+        public void Quit()
+        {
+            _contactData.StopSyncThread();
+        }
+    }
+}
