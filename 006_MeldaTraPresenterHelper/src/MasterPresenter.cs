@@ -28,7 +28,8 @@ namespace MeldaTra.Presenter
 
         /// <summary>
         /// The contact and calendar views go into their areas; until the calendar view exists its
-        /// area stays empty. The contact presenter watches the folder on the main form's thread.
+        /// area stays empty. The contact presenter, made when the form loads, watches the folder on
+        /// the main form's thread.
         /// </summary>
         public void HookUpMainForm(XtraForm mainForm, bool regenContacts)
         {
@@ -38,7 +39,9 @@ namespace MeldaTra.Presenter
             _viewSwitch.ViewChanged += ViewSwitch_ViewChanged;
             _contactView = new ContactView { Name = "_contactView", Dock = DockStyle.Fill };
             _contactArea.Controls.Add(_contactView);
-            _contactPresenter = new ContactPresenter(_contactView, mainForm, regenContacts);
+            // ContactData's first pass reports through the list's handle, so it starts once the
+            // form's controls exist.
+            mainForm.Load += (sender, e) => _contactPresenter = new ContactPresenter(_contactView, mainForm, regenContacts);
 
             mainForm.SuspendLayout();
             mainForm.Controls.Add(_contactArea);

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using MeldaTra.Interfaces;
 using MeldaTra.Launcher;
+using MeldaTra.Tests.Model;
 using MeldaTra.View;
 using Xunit;
 
@@ -11,6 +12,8 @@ namespace MeldaTra.Tests.Presenter
         [Fact]
         public void MainFormShowsTheAreaTheSwitchNames()
         {
+            // The form opens the contact store.
+            ModelEnv.Init();
             using (MainForm form = new MainForm())
             {
                 form.Show();
