@@ -21,8 +21,6 @@ namespace MeldaTra.Presenter
     /// </summary>
     public class ContactPresenter
     {
-        private const string ContactFileFmt = "{0}\\{1}.contact";
-
         private readonly IView _view;
         private readonly ContactData _contactData;
 
@@ -126,23 +124,17 @@ namespace MeldaTra.Presenter
                     XPOContact contact = ContactData.GetContactRecord(id, uow);
                     if (contact == null || !File.Exists(contact.Path))
                         continue;
-                    if (e.Move && SamePath(Path.GetDirectoryName(contact.Path), e.TargetPath))
+                    if (e.Move && string.Equals(Path.GetDirectoryName(contact.Path), e.TargetPath, StringComparison.OrdinalIgnoreCase))
                         continue;
                     List<string> used = Directory.GetFiles(e.TargetPath, "*.contact").Select(Path.GetFileNameWithoutExtension).ToList();
                     string name = SysHelper.GenerateUniqueName(used, Path.GetFileNameWithoutExtension(contact.Path));
-                    string target = string.Format(ContactFileFmt, e.TargetPath, name);
+                    string target = Path.Combine(e.TargetPath, name + ".contact");
                     if (e.Move)
                         File.Move(contact.Path, target);
                     else
                         File.Copy(contact.Path, target);
                 }
             }
-        }
-
-        private static bool SamePath(string a, string b)
-        {
-            return string.Equals(Path.GetFullPath(a.Replace('\\', Path.DirectorySeparatorChar)).TrimEnd(Path.DirectorySeparatorChar),
-                Path.GetFullPath(b.Replace('\\', Path.DirectorySeparatorChar)).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
