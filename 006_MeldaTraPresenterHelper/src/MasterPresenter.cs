@@ -4,6 +4,7 @@ using MeldaTra.Interfaces;
 using MeldaTra.Presenter.Helper;
 using MeldaTra.View;
 using MeldaTra.View.Calendar;
+using MeldaTra.View.Contact;
 
 namespace MeldaTra.Presenter
 {
@@ -19,6 +20,8 @@ namespace MeldaTra.Presenter
         private Panel _contactArea;
         private Panel _calendarArea;
         private CalendarPresenter _calendarPresenter;
+        private ContactView _contactView;
+        private ContactPresenter _contactPresenter;
 
         public static MasterPresenter Instance
         {
@@ -26,8 +29,8 @@ namespace MeldaTra.Presenter
         }
 
         /// <summary>
-        /// The contact and calendar views go into their areas; until they exist the areas stay
-        /// empty, and regenContacts waits for the contact view.
+        /// The contact and calendar views go into their areas, each with its presenter. The contact
+        /// presenter, made when the form loads, watches the folder on the main form's thread.
         /// </summary>
         public void HookUpMainForm(XtraForm mainForm, bool regenContacts)
         {
@@ -35,6 +38,11 @@ namespace MeldaTra.Presenter
             _calendarArea = new Panel { Name = "_calendarArea", Dock = DockStyle.Fill, Visible = false };
             _viewSwitch = new ViewSwitch { Name = "_viewSwitch", Dock = DockStyle.Top };
             _viewSwitch.ViewChanged += ViewSwitch_ViewChanged;
+            _contactView = new ContactView { Name = "_contactView", Dock = DockStyle.Fill };
+            _contactArea.Controls.Add(_contactView);
+            // ContactData's first pass reports through the list's handle, so it starts once the
+            // form's controls exist.
+            mainForm.Load += (sender, e) => _contactPresenter = new ContactPresenter(_contactView, mainForm, regenContacts);
 
             mainForm.SuspendLayout();
             mainForm.Controls.Add(_contactArea);
@@ -58,12 +66,14 @@ namespace MeldaTra.Presenter
         }
 
         /// <summary>
-        /// Releases what the presenter holds: the help viewer and the calendar's sync thread.
+        /// Releases what the presenter holds: the help viewer, the contact store's threads and the
+        /// calendar's sync thread.
         /// </summary>
         public void Quit()
         {
             HelpFileLauncher.Close();
             _calendarPresenter.Quit();
+            _contactPresenter.Quit();
         }
     }
 }

@@ -12,6 +12,7 @@ namespace MeldaTra.Tests.Presenter
         [Fact]
         public void MainFormShowsTheAreaTheSwitchNames()
         {
+            // The form opens the contact and calendar stores.
             ModelEnv.Init();
             using (MainForm form = new MainForm())
             {
