@@ -104,6 +104,15 @@ namespace MeldaTra.Interfaces {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to vCard files (*.vcf)|*.vcf|All files (*.*)|*.*.
+        /// </summary>
+        public static string ContactVcfFileFilter {
+            get {
+                return ResourceManager.GetString("ContactVcfFileFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Calendar.
         /// </summary>
         public static string CalendarDefaultLabelName {

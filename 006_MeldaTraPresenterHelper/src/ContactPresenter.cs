@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Xpo;
+using MeldaTra.Interfaces;
 using MeldaTra.Interfaces.Contact;
 using MeldaTra.Interfaces.Helper;
 using MeldaTra.Model;
@@ -17,7 +18,6 @@ namespace MeldaTra.Presenter
     /// <summary>
     /// Does the contact view's jobs on the contact store: ContactData keeps the records in step
     /// with the Contacts folder, and edits reach the files through the synchronizer's UI pass.
-    /// ImportVcf and ExportVcf are not handled yet.
     /// </summary>
     public class ContactPresenter
     {
@@ -43,6 +43,8 @@ namespace MeldaTra.Presenter
             _view.MoveOrCopyContacts += View_MoveOrCopyContacts;
             _view.SendMailTo += View_SendMailTo;
             _view.DeleteOrCreateFolder += View_DeleteOrCreateFolder;
+            _view.ImportVcf += View_ImportVcf;
+            _view.ExportVcf += View_ExportVcf;
             _view.ContactRootPath = _contactData.ContactRootPath;
         }
 
@@ -169,6 +171,41 @@ namespace MeldaTra.Presenter
                 e.NewPath = _contactData.CreateFolder(e.Path);
             else
                 _contactData.DeleteFolder(e.Path);
+        }
+
+        /// <summary>
+        /// Each card of the picked .vcf files becomes a new contact in e.TargetPath; the UI pass
+        /// writes their files.
+        /// </summary>
+        private void View_ImportVcf(object sender, ContactImportEventArgs e)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog { Filter = Strings.ContactVcfFileFilter, Multiselect = true })
+            {
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return;
+                using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
+                {
+                    foreach (VCard card in dlg.FileNames.SelectMany(VCard.Read))
+                        card.SaveInfo(new XPOContact(uow) { FilterPath = e.TargetPath, ChangeType = ChangeType.New });
+                    uow.CommitChanges();
+                }
+            }
+            _contactData.SysContactSynchronizer.TriggerSyncDB(UpdateType.UI);
+        }
+
+        /// <summary>
+        /// The contacts go to one .vcf file the user names.
+        /// </summary>
+        private void View_ExportVcf(object sender, ContactsEventArgs e)
+        {
+            if (e.ContactIds.Count == 0)
+                return;
+            using (SaveFileDialog dlg = new SaveFileDialog { Filter = Strings.ContactVcfFileFilter, DefaultExt = "vcf" })
+            using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
+            {
+                if (dlg.ShowDialog() == DialogResult.OK)
+                    VCard.Write(dlg.FileName, e.ContactIds.Select(id => ContactData.GetContactRecord(id, uow)).Where(c => c != null));
+            }
         }
 
         /// <summary>
