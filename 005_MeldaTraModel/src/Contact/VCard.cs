@@ -66,6 +66,8 @@ namespace MeldaTra.Model.Contact
                 string value = line.Substring(colon + 1);
                 if (name == "BEGIN" && value.Trim().ToUpperInvariant() == "VCARD")
                     cards.Add(card = new VCard());
+                else if (name == "END")
+                    card = null;
                 if (card == null || name == "BEGIN" || name == "END" || name == "VERSION")
                     continue;
 
