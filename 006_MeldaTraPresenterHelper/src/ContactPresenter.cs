@@ -154,7 +154,12 @@ namespace MeldaTra.Presenter
                         addresses.Add(contact.Email);
                 }
             }
-            Process.Start("mailto:" + string.Join(",", addresses));
+            string link = "mailto:" + string.Join(",", addresses);
+            // Mono's shell execute no longer hands links to xdg-open, so there it is called directly.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", link);
+            else
+                Process.Start(link);
         }
 
         private void View_DeleteOrCreateFolder(object sender, DeleteOrCreateFolderEventArgs e)

@@ -239,8 +239,8 @@ namespace MeldaTra.Tests.Presenter
         }
 
         /// <summary>
-        /// Mono's shell execute first runs a program named as the link from PATH (its xdg-open
-        /// fallback never runs in Mono 6.8), so a script of that name shows what was handed over.
+        /// Under Mono the link goes to xdg-open; a script of that name first on PATH shows what was
+        /// handed over.
         /// </summary>
         [Fact]
         public void SendMailOpensOneMailtoWithTheAddressesOfTheChosenContacts()
@@ -250,9 +250,9 @@ namespace MeldaTra.Tests.Presenter
             WriteContact(_work, "Cid", "Roe", null);
             string bin = Path.Combine(ModelEnv.Root, "bin");
             string marker = Path.Combine(bin, "opened");
-            string script = Path.Combine(bin, "mailto:ann@example.com,bob@example.com");
+            string script = Path.Combine(bin, "xdg-open");
             Directory.CreateDirectory(bin);
-            File.WriteAllText(script, "#!/bin/sh\necho \"$0\" > '" + marker + "'\n");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" > '" + marker + "'\n");
             Process.Start("chmod", "+x '" + script + "'").WaitForExit();
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + path);
@@ -264,7 +264,7 @@ namespace MeldaTra.Tests.Presenter
                 List.Selection.Add(Contact("Stone, Bob"));
                 Click("_sendMailBtn");
                 WaitFor(() => File.Exists(marker));
-                Assert.Equal(script, File.ReadAllText(marker).Trim());
+                Assert.Equal("mailto:ann@example.com,bob@example.com", File.ReadAllText(marker).Trim());
             }
             finally
             {
