@@ -49,6 +49,8 @@ namespace MeldaTra.Tests.Model
             work.Delete();
             Assert.Null(other.GetObjectByKey<XPOAppointment>(known.Guid, true));
             Assert.Null(other.GetObjectByKey<XPOAppointmentLabel>(work.Guid, true));
+            // Other tests expect one label 0, the one CalendarData seeds.
+            label.Delete();
         }
     }
 }
