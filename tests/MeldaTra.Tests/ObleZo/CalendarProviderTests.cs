@@ -202,6 +202,8 @@ namespace MeldaTra.Tests.ObleZo
                 new XPOAppointment(uow) { Subject = "from another copy" };
                 uow.CommitChanges();
             }
+            // One write touches the file several times; its last watcher event is let in first.
+            Thread.Sleep(500);
             Assert.True(Within(provider.HaveChanges));
             Assert.False(provider.HaveChanges());
 
