@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.Xpo;
 using MeldaTra.Interfaces;
 using MeldaTra.Interfaces.Contact;
-using MeldaTra.Interfaces.Helper;
 using MeldaTra.Model;
 using MeldaTra.Model.Contact;
 using MeldaTra.View.Contact;
@@ -128,9 +127,7 @@ namespace MeldaTra.Presenter
                         continue;
                     if (e.Move && string.Equals(Path.GetDirectoryName(contact.Path), e.TargetPath, StringComparison.OrdinalIgnoreCase))
                         continue;
-                    List<string> used = Directory.GetFiles(e.TargetPath, "*.contact").Select(Path.GetFileNameWithoutExtension).ToList();
-                    string name = SysHelper.GenerateUniqueName(used, Path.GetFileNameWithoutExtension(contact.Path));
-                    string target = Path.Combine(e.TargetPath, name + ".contact");
+                    string target = Path.Combine(e.TargetPath, SysContactSynchronizer.UniqueFileName(e.TargetPath, Path.GetFileNameWithoutExtension(contact.Path)));
                     if (e.Move)
                         File.Move(contact.Path, target);
                     else

@@ -87,8 +87,7 @@ namespace MeldaTra.Model.Contact
             c.WorkPhone = Text(WorkPhone(r), "Number");
             c.MobilePhone = Text(MobilePhone(r), "Number");
             c.FaxPhone = Text(FaxPhone(r), "Number");
-            c.Email = First(c.HomeEmail, c.WorkEmail);
-            c.Phone = First(c.MobilePhone, c.HomePhone, c.WorkPhone, c.FaxPhone);
+            SetPrimary(c);
 
             XElement home = HomeAddress(r);
             c.SetAddress(AddressType.Home, Lines(Text(home, "Street")), Text(home, "Locality"), Text(home, "PostalCode"),
@@ -232,6 +231,15 @@ namespace MeldaTra.Model.Contact
         {
             XElement c = e == null ? null : e.Element(C + child);
             return c == null || c.Value.Length == 0 ? null : c.Value;
+        }
+
+        /// <summary>
+        /// The primary e-mail and phone, chosen from the others as InfoEdit chooses them.
+        /// </summary>
+        internal static void SetPrimary(IContactData c)
+        {
+            c.Email = First(c.HomeEmail, c.WorkEmail);
+            c.Phone = First(c.MobilePhone, c.HomePhone, c.WorkPhone, c.FaxPhone);
         }
 
         private static string First(params string[] values)

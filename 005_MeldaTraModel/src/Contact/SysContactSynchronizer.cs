@@ -273,6 +273,14 @@ namespace MeldaTra.Model.Contact
                 name = "Contact";
             foreach (char c in Path.GetInvalidFileNameChars())
                 name = name.Replace(c, '_');
+            return UniqueFileName(folder, name);
+        }
+
+        /// <summary>
+        /// A contact file name from name that is not yet used in the folder.
+        /// </summary>
+        public static string UniqueFileName(string folder, string name)
+        {
             List<string> used = Directory.GetFiles(folder, "*" + FileExt).Select(f => Path.GetFileNameWithoutExtension(f)).ToList();
             return SysHelper.GenerateUniqueName(used, name) + FileExt;
         }

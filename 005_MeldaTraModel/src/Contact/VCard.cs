@@ -238,8 +238,7 @@ namespace MeldaTra.Model.Contact
                 // ADR: post office box; extended address; street; city; region; postal code; country.
                 dataStore.SetAddress(type, Lines(Part(a, 2)), Part(a, 3), Part(a, 5), Part(a, 4), Part(a, 6), url);
             }
-            dataStore.Email = new[] { dataStore.HomeEmail, dataStore.WorkEmail }.FirstOrDefault(s => !string.IsNullOrEmpty(s)) ?? string.Empty;
-            dataStore.Phone = new[] { dataStore.MobilePhone, dataStore.HomePhone, dataStore.WorkPhone, dataStore.FaxPhone }.FirstOrDefault(s => !string.IsNullOrEmpty(s)) ?? string.Empty;
+            ContactFile.SetPrimary(dataStore);
         }
 
         void Add(string name, string types, params string[] parts)
