@@ -73,32 +73,13 @@ namespace MeldaTra.Tests.Model
                 string.Concat(labels.Select(l => "<c:Label>" + l + "</c:Label>")) + "</c:LabelCollection></c:" + item + "></c:" + item + "Collection>";
         }
 
-        private static List<XPOContact> Records()
-        {
-            return new XPCollection<XPOContact>(DataManager.GetSession(DataManager.DalType.Contact)).ToList();
-        }
-
         /// <summary>
         /// The records' last names in order; each test uses its own names, so the records an earlier
         /// test left are not taken for this one's.
         /// </summary>
         private static string LastNames()
         {
-            return string.Join(" ", Records().Select(r => r.LastName).OrderBy(n => n));
-        }
-
-        /// <summary>
-        /// Pumps the form's messages (the synchronizer reports through the tree list's Invoke) until done.
-        /// </summary>
-        private static void WaitFor(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 15000, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            return string.Join(" ", ModelEnv.Records().Select(r => r.LastName).OrderBy(n => n));
         }
 
         private static void Touch(string path)
@@ -123,9 +104,9 @@ namespace MeldaTra.Tests.Model
                 Entry("Url", "<c:Value>http://stone.example</c:Value>", "Business"));
 
             Start(false);
-            WaitFor(() => LastNames() == "Lovelace Stone");
+            ModelEnv.WaitFor(() => LastNames() == "Lovelace Stone");
 
-            var ada = Records().Single(r => r.FirstName == "Ada");
+            var ada = ModelEnv.Records().Single(r => r.FirstName == "Ada");
             Assert.Equal(new[] { "Ada Lovelace", "Lovelace", "ada@home", "ada@home", "111", "333", "333" },
                 new[] { ada.FormattedName, ada.LastName, ada.HomeEmail, ada.Email, ada.HomePhone, ada.MobilePhone, ada.Phone });
             Assert.Equal(new[] { "1 Main St", "Flat 2" }, ada.HomeStreet);
@@ -137,7 +118,7 @@ namespace MeldaTra.Tests.Model
             Assert.Equal(_root, ada.FilterPath);
             Assert.Contains("ada@home", ada.FilterString);
 
-            var bob = Records().Single(r => r.FirstName == "Bob");
+            var bob = ModelEnv.Records().Single(r => r.FirstName == "Bob");
             Assert.Equal(new[] { "bob@work", "http://stone.example", _work, Path.Combine(_work, "Bob.contact") },
                 new[] { bob.WorkEmail, bob.WorkUrl, bob.FilterPath, bob.Path });
 
@@ -157,20 +138,20 @@ namespace MeldaTra.Tests.Model
             WriteContact(ada, "Ada", "King");
             WriteContact(Path.Combine(_work, "Bob.contact"), "Bob", "Moss");
             Start(false);
-            WaitFor(() => LastNames() == "King Moss");
+            ModelEnv.WaitFor(() => LastNames() == "King Moss");
 
             WriteContact(ada, "Ada", "Byron");
             Touch(ada);
             File.Delete(Path.Combine(_work, "Bob.contact"));
 
-            WaitFor(() => LastNames() == "Byron");
+            ModelEnv.WaitFor(() => LastNames() == "Byron");
         }
 
         [Fact]
         public void ExportMakesRewritesAndDeletesFileKeepingUnknownElements()
         {
             Start(false);
-            WaitFor(() => Records().Count == 0);
+            ModelEnv.WaitFor(() => ModelEnv.Records().Count == 0);
             int oid;
             using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
             {
@@ -185,7 +166,7 @@ namespace MeldaTra.Tests.Model
             }
             _data.SysContactSynchronizer.TriggerSyncDB(UpdateType.UI);
             string path = Path.Combine(_work, "Doe, Jane.contact");
-            WaitFor(() => File.Exists(path) && Records().Single().ChangeType == ChangeType.None);
+            ModelEnv.WaitFor(() => File.Exists(path) && ModelEnv.Records().Single().ChangeType == ChangeType.None);
 
             // A file the program wrote reads back the same, and an element it does not know stays.
             XDocument doc = XDocument.Load(path);
@@ -193,8 +174,8 @@ namespace MeldaTra.Tests.Model
             doc.Save(path);
             Touch(path);
             _data.SysContactSynchronizer.TriggerSyncDB(UpdateType.FileSystem);
-            WaitFor(() => Records().Single().LastModified == File.GetLastWriteTimeUtc(path));
-            var back = Records().Single();
+            ModelEnv.WaitFor(() => ModelEnv.Records().Single().LastModified == File.GetLastWriteTimeUtc(path));
+            var back = ModelEnv.Records().Single();
             Assert.Equal(oid, back.Oid);
             Assert.Equal(new[] { "Jane", "Doe", "Doe, Jane", "Dr.", "Acme", "B2", "John", "jane@acme", "555", "556", "9 Road", "Paris", "75001", "IDF", "FR", "http://acme.example" },
                 new[] { back.FirstName, back.LastName, back.FormattedName, back.Title, back.Company, back.Office, back.Spouse, back.WorkEmail, back.HomePhone,
@@ -214,7 +195,7 @@ namespace MeldaTra.Tests.Model
                 uow.CommitChanges();
             }
             _data.SysContactSynchronizer.TriggerSyncDB(UpdateType.UI);
-            WaitFor(() => Records().Single().ChangeType == ChangeType.None);
+            ModelEnv.WaitFor(() => ModelEnv.Records().Single().ChangeType == ChangeType.None);
             doc = XDocument.Load(path);
             Assert.Equal("Roe", doc.Descendants(C + "FamilyName").Single().Value);
             Assert.Empty(doc.Descendants(C + "EmailAddress"));
@@ -226,7 +207,7 @@ namespace MeldaTra.Tests.Model
                 uow.CommitChanges();
             }
             _data.SysContactSynchronizer.TriggerSyncDB(UpdateType.UI);
-            WaitFor(() => Records().Count == 0);
+            ModelEnv.WaitFor(() => ModelEnv.Records().Count == 0);
             Assert.False(File.Exists(path));
         }
 
@@ -240,8 +221,8 @@ namespace MeldaTra.Tests.Model
                 WriteContact(Path.Combine(_root, "Ada.contact"), "Ada", "Hart");
                 WriteContact(Path.Combine(_work, "Bob.contact"), "Bob", "Lane");
                 Start(false);
-                WaitFor(() => LastNames() == "Hart Lane");
-                int oldOid = Records().Single(r => r.FirstName == "Ada").Oid;
+                ModelEnv.WaitFor(() => LastNames() == "Hart Lane");
+                int oldOid = ModelEnv.Records().Single(r => r.FirstName == "Ada").Oid;
                 using (UnitOfWork uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
                 {
                     uow.GetObjectByKey<XPOContact>(oldOid).LastName = "Edited";
@@ -251,8 +232,8 @@ namespace MeldaTra.Tests.Model
                 File.WriteAllText(Path.Combine(_work, "Broken.contact"), "<c:contact");
 
                 Start(true);
-                WaitFor(() => log.GetEvents().Any(e => e.RenderedMessage.Contains("Broken.contact")));
-                var records = Records();
+                ModelEnv.WaitFor(() => log.GetEvents().Any(e => e.RenderedMessage.Contains("Broken.contact")));
+                var records = ModelEnv.Records();
                 Assert.Equal("Hart Lane", LastNames());
                 Assert.DoesNotContain(oldOid, records.Select(r => r.Oid));
             }

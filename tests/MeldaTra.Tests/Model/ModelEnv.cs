@@ -1,10 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.Xpo;
 using MeldaTra.Interfaces.Helper;
 using MeldaTra.Model;
 using MeldaTra.Model.Calendar;
 using MeldaTra.Model.Contact;
+using Xunit;
 
 namespace MeldaTra.Tests.Model
 {
@@ -46,5 +52,25 @@ namespace MeldaTra.Tests.Model
 
         /// <summary>Call first in every test that touches DataManager.</summary>
         public static void Init() { }
+
+        /// <summary>
+        /// Pumps the form's messages (the synchronizer reports through the tree list's Invoke) until done.
+        /// </summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(watch.ElapsedMilliseconds < 15000, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>The contact records as a fresh session reads them.</summary>
+        public static List<XPOContact> Records()
+        {
+            return new XPCollection<XPOContact>(DataManager.GetSession(DataManager.DalType.Contact)).ToList();
+        }
     }
 }

@@ -58,7 +58,7 @@ namespace MeldaTra.Tests.Presenter
             _form = new MainForm();
             _form.Show();
             _view = (ContactView)_form.Controls.Find("_contactView", true)[0];
-            WaitFor(() => List.Nodes.Count == contacts);
+            ModelEnv.WaitFor(() => List.Nodes.Count == contacts);
         }
 
         private TreeList List
@@ -93,17 +93,6 @@ namespace MeldaTra.Tests.Presenter
         private void Click(string button)
         {
             ((ToolStrip)_view.Controls.Find("_mainBar", true)[0]).Items[button].PerformClick();
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 15000, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>
@@ -160,7 +149,7 @@ namespace MeldaTra.Tests.Presenter
                 Press(edit, "_okBtn");
             });
             Click("_newContactBtn");
-            WaitFor(() => List.Nodes.Count == 1);
+            ModelEnv.WaitFor(() => List.Nodes.Count == 1);
             string file = Directory.GetFiles(_family).Single();
             Assert.Contains("<c:GivenName>Jane</c:GivenName>", File.ReadAllText(file));
 
@@ -172,7 +161,7 @@ namespace MeldaTra.Tests.Presenter
                 Press(edit, "_okBtn");
             });
             Click("_editContactBtn");
-            WaitFor(() => File.ReadAllText(file).Contains("<c:Company>Acme</c:Company>"));
+            ModelEnv.WaitFor(() => File.ReadAllText(file).Contains("<c:Company>Acme</c:Company>"));
 
             DateTime written = File.GetLastWriteTimeUtc(file);
             Answer<InfoEdit>(edit => Press(edit, "_cancelBtn"));
@@ -185,7 +174,7 @@ namespace MeldaTra.Tests.Presenter
 
             List.FocusedNode = List.Nodes[0];
             Click("_deleteContactBtn");
-            WaitFor(() => !File.Exists(file) && List.Nodes.Count == 0);
+            ModelEnv.WaitFor(() => !File.Exists(file) && List.Nodes.Count == 0);
         }
 
         [Fact]
@@ -206,13 +195,13 @@ namespace MeldaTra.Tests.Presenter
             Assert.Empty(Directory.GetFiles(_family));
             // The folder watcher's pass moves the record too.
             Folders.FocusedNode = Folder("Work");
-            WaitFor(() => List.Nodes.Count == 1);
+            ModelEnv.WaitFor(() => List.Nodes.Count == 1);
 
             List.FocusedNode = Contact("Lee, Ann");
             Answer(chooseWork);
             Click("_copyContactBtn");
             Assert.True(File.Exists(Path.Combine(_work, "Lee, Ann (2).contact")));
-            WaitFor(() => List.Nodes.Count == 2);
+            ModelEnv.WaitFor(() => List.Nodes.Count == 2);
         }
 
         [Fact]
@@ -222,13 +211,13 @@ namespace MeldaTra.Tests.Presenter
             Folders.FocusedNode = Folder();
             Click("_newFolderBtn");
             Assert.True(Directory.Exists(Path.Combine(_root, "New Folder")));
-            WaitFor(() => Folders.FocusedNode != null && Folders.FocusedNode.Text == "New Folder");
+            ModelEnv.WaitFor(() => Folders.FocusedNode != null && Folders.FocusedNode.Text == "New Folder");
 
             Folders.FocusedNode = Folder();
             Click("_newFolderBtn");
             string second = Path.Combine(_root, "New Folder (2)");
             Assert.True(Directory.Exists(second));
-            WaitFor(() => Folders.FocusedNode != null && Folders.FocusedNode.Text == "New Folder (2)");
+            ModelEnv.WaitFor(() => Folders.FocusedNode != null && Folders.FocusedNode.Text == "New Folder (2)");
 
             Answer<Form>(box => box.DialogResult = DialogResult.No, "MessageBoxForm");
             Click("_deleteFolderBtn");
@@ -263,7 +252,7 @@ namespace MeldaTra.Tests.Presenter
                 List.Selection.Add(Contact("Roe, Cid"));
                 List.Selection.Add(Contact("Stone, Bob"));
                 Click("_sendMailBtn");
-                WaitFor(() => File.Exists(marker));
+                ModelEnv.WaitFor(() => File.Exists(marker));
                 Assert.Equal("mailto:ann@example.com,bob@example.com", File.ReadAllText(marker).Trim());
             }
             finally

@@ -38,29 +38,13 @@ namespace MeldaTra.Tests.Presenter
             _form.Controls.Add(_view);
             _form.Show();
             _presenter = new ContactPresenter(_view, _form, false);
-            WaitFor(() => Records().Count == 0);
+            ModelEnv.WaitFor(() => ModelEnv.Records().Count == 0);
         }
 
         public void Dispose()
         {
             _presenter.Quit();
             _form.Dispose();
-        }
-
-        private static List<XPOContact> Records()
-        {
-            return new XPCollection<XPOContact>(DataManager.GetSession(DataManager.DalType.Contact)).ToList();
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 15000, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static IEnumerable<Control> All(Control parent)
@@ -100,9 +84,9 @@ namespace MeldaTra.Tests.Presenter
         /// </summary>
         private List<XPOContact> Imported(int count)
         {
-            WaitFor(() => Directory.GetFiles(_root, "*.contact").Length == count && _view.ContactList.Nodes.Count == count &&
-                Records().All(r => r.ChangeType == ChangeType.None));
-            return Records();
+            ModelEnv.WaitFor(() => Directory.GetFiles(_root, "*.contact").Length == count && _view.ContactList.Nodes.Count == count &&
+                ModelEnv.Records().All(r => r.ChangeType == ChangeType.None));
+            return ModelEnv.Records();
         }
 
         private static string Fields(XPOContact c)
@@ -163,7 +147,7 @@ END:VCARD
         public void TwoOneCardWithQuotedPrintableReadsRightAndFileWithoutCardImportsNothing()
         {
             Click("_importVcfBtn", Vcf("no card here\n"));
-            Assert.Empty(Records());
+            Assert.Empty(ModelEnv.Records());
 
             Click("_importVcfBtn", Vcf(@"BEGIN:VCARD
 VERSION:2.1
