@@ -7,8 +7,8 @@ using System.Threading;
 namespace MeldaTra.Helper
 {
     /// <summary>
-    /// Holds a named mutex so only one copy runs. Keep the instance alive for the whole run,
-    /// because the mutex is released when it is disposed or finalized.
+    /// Holds a named mutex so only one copy runs. Keep the instance alive for the whole run, and
+    /// dispose it on the thread that made it: only that thread owns the mutex and may release it.
     /// </summary>
     public class SingleInstance : IDisposable
     {
@@ -30,6 +30,7 @@ namespace MeldaTra.Helper
 
         private Mutex singleInstMutex = null;
         private bool created = false;
+        private readonly Thread owner = Thread.CurrentThread;
 
         public void RaiseProcess()
         {
@@ -64,8 +65,8 @@ namespace MeldaTra.Helper
         private void ReleaseMutex()
         {
             // Only the creating owner may release it. Releasing a mutex this thread does not own
-            // throws.
-            if (created)
+            // throws, so the finalizer thread leaves it to be abandoned when the owner ends.
+            if (created && Thread.CurrentThread == owner)
             {
                 singleInstMutex.ReleaseMutex();
                 // This is cleared so a later Dispose or the finalizer does not release the mutex a

@@ -12,8 +12,8 @@ namespace MeldaTra.Interfaces.Helper
             // Get version of the os
             OperatingSystem os = Environment.OSVersion;
 
-            // Major version 4 and 5.0 are rejected. Any other major version, such as 3 or 10,
-            // returns without error and leaves isWin7 false.
+            // Major version 4 and 5.0 are rejected. A major version above 6, such as 10, sets
+            // isWin7; any other, such as 3, returns without error and leaves isWin7 false.
             switch (os.Version.Major)
             {
                 case 4:
@@ -31,6 +31,12 @@ namespace MeldaTra.Interfaces.Helper
                     // For 6.1 and later, which covers Windows 7 and 8, isWin7 is set. It stays
                     // false until CheckOSVersion has run.
                     if ((os.Version.Major == 6 && os.Version.Minor >= 1) || os.Version.Major > 6)
+                    {
+                        _isWin7 = true;
+                    }
+                    return;
+                default:
+                    if (os.Version.Major > 6)
                     {
                         _isWin7 = true;
                     }
