@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
@@ -302,9 +303,10 @@ namespace MeldaTra.Model.Calendar {
             }
             using (UnitOfWork session = DataManager.GetUnitOfWork(DataManager.DalType.Calendar)) {
                 XPCollection<XPOAppointmentLabel> xpLabels = new XPCollection<XPOAppointmentLabel>(session);
-                foreach (XPOAppointmentLabel label in xpLabels) {
-                    // Inserting at LabelId relies on ids being contiguous from 0; DeleteLabel
-                    // keeps them so by shifting later ids down.
+                // Taken in LabelId order, since the store may hold them in any order. Inserting at
+                // LabelId relies on ids being contiguous from 0; DeleteLabel keeps them so by
+                // shifting later ids down.
+                foreach (XPOAppointmentLabel label in xpLabels.OrderBy(l => l.LabelId)) {
                     _labels.Insert((int)label.LabelId, new AppointmentLabel(label.Color.Value, label.DisplayName, label.MenuCaption));
                 }
             }
@@ -372,6 +374,12 @@ namespace MeldaTra.Model.Calendar {
 
         public void Dispose() {
             StopSyncThread();
+            if (_guardian != null) {
+                _guardian.Dispose();
+            }
+            if (_uiDataSession != null) {
+                _uiDataSession.Dispose();
+            }
         }
 
         /// <summary>

@@ -200,9 +200,9 @@ namespace MeldaTra.Model.Contact
         /// </summary>
         private void ContactDataGuardianDataBaseUpdated()
         {
-            // _host is set only by Attach; the callback relies on Attach having been called before
-            // the synchronizer first reports an update.
-            if (_host.InvokeRequired)
+            // _host is set only by Attach; a pass that reports before Attach raises the event on
+            // the synchronizer's thread.
+            if (_host != null && _host.InvokeRequired)
             {
                 _host.Invoke(new ContactDBUpdatedEvent(InvokeContactDBUpdated));
                 return;
@@ -215,10 +215,9 @@ namespace MeldaTra.Model.Contact
         {
             if (id < 0)
                 return null;
-            // A missing key returns null here, and the IsDeleted check that follows would then
-            // throw.
+            // A missing key returns null here, and so does a deleted record.
             XPOContact contactRec = uow.GetObjectByKey<XPOContact>(id, true);
-            if ((contactRec).IsDeleted)
+            if (contactRec != null && (contactRec).IsDeleted)
                 contactRec = null;
             return contactRec;
         }
@@ -252,6 +251,7 @@ namespace MeldaTra.Model.Contact
         public void Dispose()
         {
             StopSyncThread();
+            _guardian.Dispose();
         }
 
         public void StopSyncThread()

@@ -71,11 +71,9 @@ namespace MeldaTra.Model.Contact
                 // Remove self from the previous owner
                 if (prevControl != null)
                 {
-                    // The old owner's collection is searched by Oid rather than by reference, so
-                    // the entry removed is the one the collection holds for this key.
-                    var partnerMail = prevControl.Addresses.Lookup(Oid);
-                    if (partnerMail != null)
-                        prevControl.Addresses.Remove(partnerMail);
+                    // Removed by reference, not looked up by Oid: unsaved addresses share a
+                    // placeholder key, so a lookup could find another one or none.
+                    prevControl.Addresses.Remove(this);
                 }
 
                 // Add self to the new owner collection

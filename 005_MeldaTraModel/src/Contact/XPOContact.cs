@@ -413,8 +413,7 @@ namespace MeldaTra.Model.Contact {
         }
         /// <summary>
         /// The address wrappers behave differently: the getters return null when the address is
-        /// missing, and the setters assume the address already exists, dereferencing GetAddress
-        /// directly. Use UpdateAddress to create one.
+        /// missing, and the setters create the address of that type when it is missing.
         /// </summary>
         [NonPersistent]
         public List<string> HomeStreet {
@@ -426,7 +425,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Home);
+                XPOAddress address = GetOrAddAddress(AddressType.Home);
                 address.Street = value;
             }
         }
@@ -440,7 +439,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Home);
+                XPOAddress address = GetOrAddAddress(AddressType.Home);
                 address.Url = value;
             }
         }
@@ -454,7 +453,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Home);
+                XPOAddress address = GetOrAddAddress(AddressType.Home);
                 address.City = value;
             }
         }
@@ -468,7 +467,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Home);
+                XPOAddress address = GetOrAddAddress(AddressType.Home);
                 address.ZipCode = value;
             }
         }
@@ -482,7 +481,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Home);
+                XPOAddress address = GetOrAddAddress(AddressType.Home);
                 address.State = value;
             }
         }
@@ -496,7 +495,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Home);
+                XPOAddress address = GetOrAddAddress(AddressType.Home);
                 address.Country = value;
             }
         }
@@ -510,7 +509,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Work);
+                XPOAddress address = GetOrAddAddress(AddressType.Work);
                 address.Street = value;
             }
         }
@@ -524,7 +523,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Work);
+                XPOAddress address = GetOrAddAddress(AddressType.Work);
                 address.Url = value;
             }
         }
@@ -538,7 +537,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Work);
+                XPOAddress address = GetOrAddAddress(AddressType.Work);
                 address.City = value;
             }
         }
@@ -552,7 +551,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Work);
+                XPOAddress address = GetOrAddAddress(AddressType.Work);
                 address.ZipCode = value;
             }
         }
@@ -566,7 +565,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Work);
+                XPOAddress address = GetOrAddAddress(AddressType.Work);
                 address.State = value;
             }
         }
@@ -580,7 +579,7 @@ namespace MeldaTra.Model.Contact {
                 return null;
             }
             set {
-                XPOAddress address = GetAddress(AddressType.Work);
+                XPOAddress address = GetOrAddAddress(AddressType.Work);
                 address.Country = value;
             }
         }
@@ -614,6 +613,14 @@ namespace MeldaTra.Model.Contact {
                 }
             }
             return null;
+        }
+        private XPOAddress GetOrAddAddress(AddressType addrType) {
+            XPOAddress address = GetAddress(addrType);
+            if (address == null) {
+                address = new XPOAddress(Session) { Type = addrType };
+                Addresses.Add(address);
+            }
+            return address;
         }
         /// <summary>
         /// Returns the removed child, or null if none of that type existed. Removal from an

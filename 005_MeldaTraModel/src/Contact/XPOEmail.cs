@@ -45,11 +45,9 @@ namespace MeldaTra.Model.Contact
 
                     if (old != null)
                     {
-                        XPOEmail inlist;
-                        // Lookup by Oid finds this e-mail in the old contact's list so it leaves
-                        // only the old owner.
-                        if ((inlist = old.Emails.Lookup(Oid)) != null)
-                            old.Emails.Remove(inlist);
+                        // Removed by reference, not looked up by Oid: unsaved e-mails share a
+                        // placeholder key, so a lookup could find another one or none.
+                        old.Emails.Remove(this);
                     }
                     if (_contact != null)
                     {

@@ -27,12 +27,9 @@ namespace MeldaTra.Model.Contact {
                     return;
                 }
                 if (prevContact != null) {
-                    // Lookup by Oid finds the instance held in the old collection, which may be a
-                    // different object from this.
-                    XPOPhone prevPhone = prevContact.Phones.Lookup(Oid);
-                    if (prevPhone != null) {
-                        prevContact.Phones.Remove(prevPhone);
-                    }
+                    // Removed by reference, not looked up by Oid: unsaved phones share a
+                    // placeholder key, so a lookup could find another one or none.
+                    prevContact.Phones.Remove(this);
                 }
                 if (_contact != null) {
                     _contact.Phones.Add(this);

@@ -52,5 +52,27 @@ namespace MeldaTra.Tests.Model
             // Other tests expect one label 0, the one CalendarData seeds.
             label.Delete();
         }
+
+        [Fact]
+        public void LabelsStoredOutOfIdOrderLoadAtTheirIds()
+        {
+            var data = new CalendarData(null);
+            XPOAppointmentLabel two, one;
+            using (var uow = DataManager.GetUnitOfWork(DataManager.DalType.Calendar))
+            {
+                two = new XPOAppointmentLabel(uow) { LabelId = 2, DisplayName = "Two", Color = Helpers.CalColors.GetColor(2) };
+                one = new XPOAppointmentLabel(uow) { LabelId = 1, DisplayName = "One", Color = Helpers.CalColors.GetColor(1) };
+                uow.CommitChanges();
+            }
+            try
+            {
+                Assert.Equal(new[] { "One", "Two" }, new[] { data.Labels[1].DisplayName, data.Labels[2].DisplayName });
+            }
+            finally
+            {
+                data.DeleteLabel(two.Guid);
+                data.DeleteLabel(one.Guid);
+            }
+        }
     }
 }

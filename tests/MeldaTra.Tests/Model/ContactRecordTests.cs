@@ -96,6 +96,17 @@ namespace MeldaTra.Tests.Model
             Assert.Null(session.GetObjectByKey<XPOContact>(oid));
             Assert.Null(session.GetObjectByKey<XPOEmail>(workEmail));
             Assert.Null(session.GetObjectByKey<XPOPhone>(phone));
+            using (var uow = DataManager.GetUnitOfWork(DataManager.DalType.Contact))
+                Assert.Null(ContactData.GetContactRecord(oid, uow));
+        }
+
+        [Fact]
+        public void AddressWrapperSetsMakeTheMissingAddress()
+        {
+            int oid = Store(c => { c.HomeCity = "Town"; c.WorkStreet = new List<string> { "9 Road" }; c.WorkUrl = "http://w.example"; });
+            var back = DataManager.GetSession(DataManager.DalType.Contact).GetObjectByKey<XPOContact>(oid);
+            Assert.Equal(new[] { "Town", "9 Road", "http://w.example" }, new[] { back.HomeCity, back.WorkStreet.Single(), back.WorkUrl });
+            Assert.Equal(2, back.Addresses.Count);
         }
 
         [Fact]

@@ -148,6 +148,17 @@ namespace MeldaTra.Tests.Model
         }
 
         [Fact]
+        public void PassBeforeAttachStillReportsTheUpdate()
+        {
+            _data = new ContactData(_form, false);
+            bool updated = false;
+            _data.ContactDBUpdated += () => updated = true;
+            WriteContact(Path.Combine(_root, "Ada.contact"), "Ada", "Early");
+            _data.SysContactSynchronizer.TriggerSyncDB(UpdateType.FileSystem);
+            ModelEnv.WaitFor(() => updated && LastNames() == "Early");
+        }
+
+        [Fact]
         public void ExportMakesRewritesAndDeletesFileKeepingUnknownElements()
         {
             Start(false);
