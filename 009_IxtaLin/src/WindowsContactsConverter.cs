@@ -595,6 +595,8 @@ namespace IxtaLin
                     Image image = Image.FromFile(strUrlPath);
                     MemoryStream memStream = new MemoryStream();
                     image.Save(memStream, image.RawFormat);
+                    // Disposed at once, so the photo file is not kept locked.
+                    image.Dispose();
                     stream = (Stream)memStream;
                 }
 
@@ -622,6 +624,8 @@ namespace IxtaLin
                     MemoryStream memStream0 = new MemoryStream();
                     // The device receives JPEG regardless of the source format.
                     newImage.Save(memStream0, ImageFormat.Jpeg); //transfer to jpg
+                    newImage.Dispose();
+                    image.Dispose();
                     contactInfo.PhotoBase64 = Convert.ToBase64String(memStream0.ToArray(), Base64FormattingOptions.None);
                 }
             }
@@ -695,8 +699,8 @@ namespace IxtaLin
                 //clear emailaddress
                 wContact.EmailAddresses["Business"] = null;
             }
-            // MailOther entries are added without a label and are never cleared when the field is
-            // empty.
+            // MailOther entries are added without a label, each only when the contact does not
+            // already hold that address, and are never cleared when the field is empty.
             if (!string.IsNullOrEmpty(contactInfo.MailOther))
             {
                 //MailOther
@@ -707,7 +711,10 @@ namespace IxtaLin
                     EmailAddressBuilder builder = new EmailAddressBuilder(Key);
                     if (isPreferred)
                     {
-                        wContact.EmailAddresses.Add(builder.ToEmailAddress());
+                        if (!EMailAlreadyExist(wContact, Key))
+                        {
+                            wContact.EmailAddresses.Add(builder.ToEmailAddress());
+                        }
                         isPreferred = false; //clear
                     }
                     else if (!EMailAlreadyExist(wContact, Key))
@@ -1016,51 +1023,67 @@ namespace IxtaLin
 
             #endregion
             #region //IMAddresses
-            // IM handles are only ever added here, never removed, and the duplicate check compares
-            // "protocol:handle" text, for example "X-AIM:name".
+            // IM handles are only ever added here, never removed. The tab-joined handles of one
+            // protocol are split again, and the duplicate check compares "protocol:handle" text for
+            // each, for example "X-AIM:name".
             if (!string.IsNullOrEmpty(contactInfo.IM_AIM))
             {
                 //AIM
-                if (!IMAddressAlreadyExist(wContact, "X-AIM:" + contactInfo.IM_AIM))
+                foreach (string handle in ContactInfoValueParser(contactInfo.IM_AIM))
                 {
-                    IMAddressBuilder im_aimBuilder = new IMAddressBuilder(contactInfo.IM_AIM, "X-AIM");
-                    wContact.IMAddresses.Add(im_aimBuilder.ToIMAddress());
+                    if (!IMAddressAlreadyExist(wContact, "X-AIM:" + handle))
+                    {
+                        IMAddressBuilder im_aimBuilder = new IMAddressBuilder(handle, "X-AIM");
+                        wContact.IMAddresses.Add(im_aimBuilder.ToIMAddress());
+                    }
                 }
             }
             if (!string.IsNullOrEmpty(contactInfo.IM_ICQ))
             {
                 //ICQ
-                if (!IMAddressAlreadyExist(wContact, "X-ICQ:" + contactInfo.IM_ICQ))
+                foreach (string handle in ContactInfoValueParser(contactInfo.IM_ICQ))
                 {
-                    IMAddressBuilder im_icqBuilder = new IMAddressBuilder(contactInfo.IM_ICQ, "X-ICQ");
-                    wContact.IMAddresses.Add(im_icqBuilder.ToIMAddress());
+                    if (!IMAddressAlreadyExist(wContact, "X-ICQ:" + handle))
+                    {
+                        IMAddressBuilder im_icqBuilder = new IMAddressBuilder(handle, "X-ICQ");
+                        wContact.IMAddresses.Add(im_icqBuilder.ToIMAddress());
+                    }
                 }
             }
             if (!string.IsNullOrEmpty(contactInfo.IM_GOOGLE))
             {
                 //GOOGLE
-                if (!IMAddressAlreadyExist(wContact, "X-JABBER:" + contactInfo.IM_GOOGLE))
+                foreach (string handle in ContactInfoValueParser(contactInfo.IM_GOOGLE))
                 {
-                    IMAddressBuilder im_googleBuilder = new IMAddressBuilder(contactInfo.IM_GOOGLE, "X-JABBER");
-                    wContact.IMAddresses.Add(im_googleBuilder.ToIMAddress());
+                    if (!IMAddressAlreadyExist(wContact, "X-JABBER:" + handle))
+                    {
+                        IMAddressBuilder im_googleBuilder = new IMAddressBuilder(handle, "X-JABBER");
+                        wContact.IMAddresses.Add(im_googleBuilder.ToIMAddress());
+                    }
                 }
             }
             if (!string.IsNullOrEmpty(contactInfo.IM_MSN))
             {
                 //MSN
-                if (!IMAddressAlreadyExist(wContact, "X-MSN:" + contactInfo.IM_MSN))
+                foreach (string handle in ContactInfoValueParser(contactInfo.IM_MSN))
                 {
-                    IMAddressBuilder im_msnBuilder = new IMAddressBuilder(contactInfo.IM_MSN, "X-MSN");
-                    wContact.IMAddresses.Add(im_msnBuilder.ToIMAddress());
+                    if (!IMAddressAlreadyExist(wContact, "X-MSN:" + handle))
+                    {
+                        IMAddressBuilder im_msnBuilder = new IMAddressBuilder(handle, "X-MSN");
+                        wContact.IMAddresses.Add(im_msnBuilder.ToIMAddress());
+                    }
                 }
             }
             if (!string.IsNullOrEmpty(contactInfo.IM_YAHOO))
             {
                 //YAHOO
-                if (!IMAddressAlreadyExist(wContact, "X-YAHOO:" + contactInfo.IM_YAHOO))
+                foreach (string handle in ContactInfoValueParser(contactInfo.IM_YAHOO))
                 {
-                    IMAddressBuilder im_yahooBuilder = new IMAddressBuilder(contactInfo.IM_YAHOO, "X-YAHOO");
-                    wContact.IMAddresses.Add(im_yahooBuilder.ToIMAddress());
+                    if (!IMAddressAlreadyExist(wContact, "X-YAHOO:" + handle))
+                    {
+                        IMAddressBuilder im_yahooBuilder = new IMAddressBuilder(handle, "X-YAHOO");
+                        wContact.IMAddresses.Add(im_yahooBuilder.ToIMAddress());
+                    }
                 }
             }
             #endregion
@@ -1105,8 +1128,8 @@ namespace IxtaLin
                 wContact.Dates["wab:Anniversary"] = null;
             }
             #endregion
-            // A URL that cannot be parsed is logged and skipped so that the remaining fields are
-            // still saved.
+            // A URL that cannot be parsed is logged and skipped so that the other URL and the
+            // remaining fields are still saved.
             try
             {
                 #region //Urls
@@ -1124,7 +1147,13 @@ namespace IxtaLin
                     //clear Urls
                     wContact.Urls["Personal"] = null;
                 }
-
+            }
+            catch (Exception ex)
+            {
+                WindowsContactsProvider.writelog(null, "ContactInfoToWindowsContacts failed in Url: " + ex.Message + "\n" + ex.StackTrace);
+            }
+            try
+            {
                 if (!string.IsNullOrEmpty(contactInfo.WebWork))
                 {
                     //WebWork
