@@ -62,11 +62,13 @@ namespace MeldaTra.Launcher
                         }
 
                         // Parent names are lowered before comparing, so a "zh-TW" UI culture
-                        // matches through its parent "zh-CHT".
+                        // matches through its parent "zh-CHT", or "zh-Hant" on newer frameworks.
                         switch (Thread.CurrentThread.CurrentUICulture.Parent.Name.ToLower())
                         {
                             case "zh-cht":
                             case "zh-chs":
+                            case "zh-hant":
+                            case "zh-hans":
                             case "ja":
                                 DevExpress.Utils.Paint.XPaint.ForceGDIPlusPaint();
                                 break;

@@ -50,6 +50,10 @@ namespace MeldaTra.Launcher.Helper {
         /// Useful to determine if this is the first instance of an application.
         /// </summary>
         private bool _created;
+        /// <summary>
+        /// The thread that made the mutex, the only one that owns it and may release it.
+        /// </summary>
+        private readonly Thread _owner = Thread.CurrentThread;
 
         #region IDisposable 成員
 
@@ -92,9 +96,8 @@ namespace MeldaTra.Launcher.Helper {
         /// Destructor of sorts. This gets called when the application exits.
         /// </summary>
         ~SingleInstance() {
-            // We will allow the finalizer to release the Mutex... this is not deterministic
-            // and so this method MUST not contain any non-finalizer safe code since this
-            // may never get called during application shutdown.
+            // The finalizer thread never owns the Mutex, so ReleaseMutex leaves it to be
+            // abandoned when its owner ends; only Dispose on the owner's thread releases it.
             ReleaseMutex();
         }
 
@@ -118,8 +121,8 @@ namespace MeldaTra.Launcher.Helper {
 
         private void ReleaseMutex()
         {
-            // Only release the Mutex if this object actually created it
-            if (!_created)
+            // Only release the Mutex if this object actually created it, on the owner's thread
+            if (!_created || Thread.CurrentThread != _owner)
             {
                 return;
             }

@@ -15,7 +15,7 @@ namespace MeldaTra.Launcher.Helper
             SkinName = "MeldaTra_Skin";
             OverrideLang = false;
             RegenContacts = false;
-            DisableFont = true;
+            DisableFont = false;
             FontName = "Segoe UI";
             FontSize = 9;
             EnableDPI = true;

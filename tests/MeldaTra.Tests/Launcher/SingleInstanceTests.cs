@@ -13,6 +13,7 @@ namespace MeldaTra.Tests.Launcher
         /// </summary>
         [Theory]
         [InlineData(typeof(MeldaTra.Helper.SingleInstance))]
+        [InlineData(typeof(MeldaTra.Launcher.Helper.SingleInstance))]
         public void FinalizerOnAnotherThreadLeavesTheMutexToItsOwner(Type type)
         {
             string id = Guid.NewGuid().ToString();

@@ -16,12 +16,12 @@ namespace MeldaTra.Tests.Launcher
             Assert.Equal("MeldaTra_Skin", StartupArgs.SkinName);
             Assert.Equal("Segoe UI", StartupArgs.FontName);
             Assert.Equal(9, StartupArgs.FontSize);
-            Assert.True(StartupArgs.DisableFont);
+            Assert.False(StartupArgs.DisableFont);
             Assert.True(StartupArgs.EnableDPI);
             Assert.False(StartupArgs.IgnoreSingleInstance || StartupArgs.DefaultSkin || StartupArgs.RegenContacts);
 
             StartupArgs.CommandLineArgs = new[] { "MeldaTra.Launcher.exe", "NoSplash", "SKIN:a:b", "lang:fr-FR", "Lang:en-US",
-                "fontname:Arial", "FontSize:12", "disabledpi", "nosingle", "defaultskin", "regencontact", "/nosplash", "other" };
+                "fontname:Arial", "FontSize:12", "disabledpi", "nosingle", "defaultskin", "regencontact", "disablefont", "/nosplash", "other" };
 
             Assert.False(StartupArgs.EnableSplash);
             Assert.Equal("a:b", StartupArgs.SkinName);
@@ -30,7 +30,7 @@ namespace MeldaTra.Tests.Launcher
             Assert.Equal("Arial", StartupArgs.FontName);
             Assert.Equal(12, StartupArgs.FontSize);
             Assert.False(StartupArgs.EnableDPI);
-            Assert.True(StartupArgs.IgnoreSingleInstance && StartupArgs.DefaultSkin && StartupArgs.RegenContacts);
+            Assert.True(StartupArgs.IgnoreSingleInstance && StartupArgs.DefaultSkin && StartupArgs.RegenContacts && StartupArgs.DisableFont);
         }
 
         [Theory]
