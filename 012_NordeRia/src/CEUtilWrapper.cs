@@ -126,10 +126,9 @@ namespace NordeRia
       } ;
 
       /// <summary>
-      /// Wide variant with the same layout; it declares no Unicode marshalling, so its strings also
-      /// marshal with the default character set.
+      /// Wide variant with the same layout; its strings marshal as Unicode.
       /// </summary>
-      [StructLayout(LayoutKind.Sequential, Pack = 4)]
+      [StructLayout(LayoutKind.Sequential, Pack = 4, CharSet = CharSet.Unicode)]
       public struct SVCINFO_SYNCW
       {
          public UInt32 cbSize;
@@ -144,17 +143,18 @@ namespace NordeRia
       #region Ceutil.dll API
 
       /// <summary>
-      /// These imports set no CharSet, so strings are passed as ANSI on this framework, including
-      /// to the W-suffixed entry points.
+      /// These imports set no CharSet, so strings are passed as ANSI on this framework; the
+      /// W-suffixed entry points below set CharSet.Unicode. A byte array is passed as a pointer to
+      /// its first element.
       /// </summary>
       [DllImport("ceutil.dll")]
-      public static extern UInt32 CeSvcAdd(string pszSvcName, string pszSvcClass, ref Byte[] pSvcInfo);
+      public static extern UInt32 CeSvcAdd(string pszSvcName, string pszSvcClass, Byte[] pSvcInfo);
 
       [DllImport("ceutil.dll")]
       public static extern UInt32 CeSvcRemove(string pszSvcName, string pszSvcClass, UInt32 dwSvcFlags);
 
       [DllImport("ceutil.dll")]
-      public static extern UInt32 CeSvcQueryInfo(string pszSvcName, string pszSvcClass, ref Byte[] pSvcInfo, UInt32 cbBuffer);
+      public static extern UInt32 CeSvcQueryInfo(string pszSvcName, string pszSvcClass, [In, Out] Byte[] pSvcInfo, UInt32 cbBuffer);
 
       [DllImport("ceutil.dll")]
       public static extern UInt32 CeSvcDelete(System.IntPtr hSvc);
@@ -185,7 +185,7 @@ namespace NordeRia
       public static extern UInt32 CeSvcSetDword(IntPtr hSvc, string pszValName, int pwdVal);
 
       [DllImport("ceutil.dll")]
-      public static extern UInt32 CeSvcGetBinary(IntPtr hSvc, string pszValName, out IntPtr pszVal, ref int pcbVal);
+      public static extern UInt32 CeSvcGetBinary(IntPtr hSvc, string pszValName, ref Byte pszVal, ref int pcbVal);
 
       /// <summary>
       /// Pass the first element of a byte array by reference so the native side reads cbVal bytes
@@ -206,31 +206,31 @@ namespace NordeRia
       [DllImport("ceutil.dll")]
       public static extern UInt32 CeSvcEnumProfiles(ref IntPtr phSvc, UInt32 lProfileIndex, ref UInt32 plProfile);
 
-      [DllImport("ceutil.dll")]
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
       public static extern UInt32 CeSvcOpenW(UInt32 uSvc, string pszPath, System.Boolean fCreate, ref IntPtr phSvc);
 
-      [DllImport("ceutil.dll")]
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
       public static extern UInt32 CeSvcOpenExW(IntPtr hSvcRoot, string pszPath, Boolean fCreate, ref IntPtr phSvc);
 
-      [DllImport("ceutil.dll")]
-      public static extern UInt32 CeSvcGetStringW(IntPtr hSvc, String pszValName, string pszVal, UInt32 cbVal);
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
+      public static extern UInt32 CeSvcGetStringW(IntPtr hSvc, String pszValName, System.Text.StringBuilder pszVal, UInt32 cbVal);
 
-      [DllImport("ceutil.dll")]
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
       public static extern UInt32 CeSvcSetStringW(IntPtr hSvc, String pszValName, string pszVal);
 
-      [DllImport("ceutil.dll")]
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
       public static extern UInt32 CeSvcGetDwordW(IntPtr hSvc, String pszValName, ref int pdwVal);
 
-      [DllImport("ceutil.dll")]
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
       public static extern UInt32 CeSvcSetDwordW(IntPtr hSvc, string pszValName, UInt32 dwVal);
 
-      [DllImport("ceutil.dll")]
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
       public static extern UInt32 CeSvcGetBinaryW(IntPtr hSvc, string pszValName, ref Byte pszVal, ref int pcbVal);
 
-      [DllImport("ceutil.dll")]
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
       public static extern UInt32 CeSvcSetBinaryW(IntPtr hSvc, string pszValName, ref byte pszVal, UInt32 cbVal);
 
-      [DllImport("ceutil.dll")]
+      [DllImport("ceutil.dll", CharSet = CharSet.Unicode)]
       public static extern UInt32 CeSvcDeleteValW(IntPtr hSvc, string pszValName);
 
       #endregion

@@ -189,12 +189,14 @@ namespace NordeRia
       [DllImport("user32.dll")]
       private static extern IntPtr GetDC(IntPtr Hwnd);
 
+      [DllImport("user32.dll")]
+      private static extern int ReleaseDC(IntPtr Hwnd, IntPtr hdc);
+
       [DllImport("gdi32.dll")]
       static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
 
       /// <summary>
-      /// Set by _Initialize; each public scaler checks it first, but SwitchDPI does not, so it
-      /// reads zero DPI until some scaler has run.
+      /// Set by _Initialize; each public scaler and SwitchDPI check it first.
       /// </summary>
       static bool _Initialized = false;
 
@@ -213,6 +215,7 @@ namespace NordeRia
          IntPtr dc = GetDC(IntPtr.Zero);
          _dpiX = GetDeviceCaps(dc, Convert.ToInt32(DeviceCap.LOGPIXELSX));
          _dpiY = GetDeviceCaps(dc, Convert.ToInt32(DeviceCap.LOGPIXELSY));
+         ReleaseDC(IntPtr.Zero, dc);
 
          var bounds = Screen.PrimaryScreen.Bounds;
          cxScreen = bounds.Width;
@@ -314,8 +317,11 @@ namespace NordeRia
       {
          string resultName = null;
 
-         // Reads the cached DPI without initializing; before any scaler call it is zero, so the
-         // bare name is returned.
+         if (!_Initialized)
+         {
+            _Initialize();
+         }
+
          if (_dpiX > 144)
             resultName = String.Format("DPI192_{0}", name);
          else if (_dpiX > 120)
