@@ -1,6 +1,7 @@
 using System;
 using DevExpress.XtraEditors;
 using MeldaTra.Interfaces;
+using MeldaTra.Interfaces.Helper;
 
 namespace MeldaTra.View
 {
@@ -14,8 +15,8 @@ namespace MeldaTra.View
 
         private void ScaleImages()
         {
-            _viewSwitchContact.Image = ContactRes.Contacts;
-            _viewSwitchCalendar.Image = CalendarRes.Calendar;
+            _viewSwitchContact.Image = DpiHelper.ImageScaler(ContactRes.Contacts);
+            _viewSwitchCalendar.Image = DpiHelper.ImageScaler(CalendarRes.Calendar);
         }
 
         public event ViewChangedEventHandler ViewChanged;

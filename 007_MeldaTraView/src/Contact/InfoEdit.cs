@@ -168,11 +168,8 @@ namespace MeldaTra.View.Contact
             dataStore.Office = Office;
             dataStore.JobTitle = JobTitle;
 
-            // Unspecified is never written, so the store keeps whatever gender it already held.
-            if (Gender != Gender.Unspecified)
-            {
-                dataStore.Gender = Gender;
-            }
+            // Unspecified is written too, so choosing it clears the gender the store held.
+            dataStore.Gender = Gender;
 
 
             dataStore.Spouse = Spouse;
@@ -240,15 +237,16 @@ namespace MeldaTra.View.Contact
                 return;
             }
 
-            OpenFileDialog dlg = new OpenFileDialog
+            using (OpenFileDialog dlg = new OpenFileDialog
                 {
                     Filter = _imageFilter,
-                };
-            // Only an existing file is loaded. Setting Photo raises ImageChanged, which marks the
-            // form as changed.
+                })
+            // Only an existing file is loaded, as a copy, so the file is not kept locked. Setting
+            // Photo raises ImageChanged, which marks the form as changed.
             if (dlg.ShowDialog() == DialogResult.OK && File.Exists(dlg.FileName))
             {
-                Photo = Image.FromFile(dlg.FileName);
+                using (Image image = Image.FromFile(dlg.FileName))
+                    Photo = new Bitmap(image);
             }
         }
 

@@ -69,10 +69,10 @@ namespace MeldaTra.Tests.View
                 edit.WorkUrl = "";
                 Assert.True(ok.Enabled);
 
-                // Unspecified gender is not written; with no e-mail or phone the primary ones are empty.
+                // Unspecified gender is written over the stored one; with no e-mail or phone the primary ones are empty.
                 FakeContact store = new FakeContact { Gender = Gender.Male };
                 edit.SaveInfo(store);
-                Assert.Equal(Gender.Male, store.Gender);
+                Assert.Equal(Gender.Unspecified, store.Gender);
                 Assert.Equal("Doe, ", store.FormattedName);
                 Assert.Equal("", store.Email);
                 Assert.Equal("", store.Phone);
