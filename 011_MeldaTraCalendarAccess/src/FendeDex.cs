@@ -31,12 +31,13 @@ namespace MeldaTra.CalendarAccess
         }
         private void UpdateCalendarStore()
         {
-            // Drops cached objects first so that Reload reads the changed rows from the file and
-            // does not return stale instances.
+            // The flag is cleared before the reload, so a change the watcher reports meanwhile
+            // sets it again. Drops cached objects first so that Reload reads the changed rows from
+            // the file and does not return stale instances.
+            _dataBaseChanged = false;
             _calendarData.XPOAppointments.Session.DropIdentityMap();
             _calendarData.XPOAppointments.Reload();
             CalendarStore.RefreshData();
-            _dataBaseChanged = false;            
         }
         private void DatabaseDeletedCreatedRenamedChanged(object sender, FileSystemEventArgs e)
         {
@@ -97,6 +98,7 @@ namespace MeldaTra.CalendarAccess
         }
         public void Release()
         {
+            _databaseWatcher.Dispose();
         }
         public void SyncStart()
         {
