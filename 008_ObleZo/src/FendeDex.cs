@@ -321,8 +321,8 @@ namespace ObleZo
 
         /// <summary>
         /// Copies engine fields into apt between BeginUpdate and EndUpdate. Returns false on any
-        /// exception, and in that case EndUpdate is never reached. Times arrive as UTC FILETIME and
-        /// are stored as local time.
+        /// exception; EndUpdate is reached in that case too. Times arrive as UTC FILETIME and are
+        /// stored as local time.
         /// </summary>
         bool CalendarEvent2XtraScheduler(CalendarInfo objCalendar, Appointment apt)
         {
@@ -436,13 +436,16 @@ namespace ObleZo
                         }
                     }
                 }
-                apt.EndUpdate();
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
                 writelog(DateTime.Now.ToString() + " =MeldaTraCalendarProvider::CalendarEvent2XtraScheduler e.msg=" + ex.Message);
                 bRet = false;
+            }
+            finally
+            {
+                apt.EndUpdate();
             }
             return bRet;
         }
