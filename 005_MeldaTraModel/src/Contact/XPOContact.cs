@@ -692,11 +692,7 @@ namespace MeldaTra.Model.Contact {
                 string.IsNullOrEmpty(country) && string.IsNullOrEmpty(url)) {
                 return RemoveAddress(type);
             }
-            XPOAddress address = GetAddress(type);
-            if (address == null) {
-                address = new XPOAddress(Session) { Type = type };
-                Addresses.Add(address);
-            }
+            XPOAddress address = GetOrAddAddress(type);
             // A null street leaves the stored street lines untouched, while an empty list clears
             // them. Other fields are always overwritten, even with null.
             if (street != null) {
