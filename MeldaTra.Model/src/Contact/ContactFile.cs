@@ -15,7 +15,7 @@ namespace MeldaTra.Model.Contact
     /// <summary>
     /// A contact in the Windows Contacts file format (.contact, XML in the namespace
     /// http://schemas.microsoft.com/Contact). The entries of a collection (e-mail addresses, phone
-    /// numbers, ...) are told apart by their labels, as the device converter (009_IxtaLin) reads
+    /// numbers, ...) are told apart by their labels, as the device converter (IxtaLin) reads
     /// them. Writing changes only the entries the program reads; every other element stays.
     /// </summary>
     internal static class ContactFile
