@@ -78,9 +78,8 @@ namespace MeldaTra.Presenter.Helper
             {
                 if (_startInfo==null)
                 {
-                    ProcessStartInfo info = new ProcessStartInfo();
-                    info.WorkingDirectory = Application.StartupPath;
-                    _startInfo = info;
+                    _startInfo = new ProcessStartInfo();
+                    _startInfo.WorkingDirectory = Application.StartupPath;
                 }
                 string fileName = string.IsNullOrEmpty(folderName)?
                     helpFileBaseName:string.Format(@"{0}\{1}", folderName, helpFileBaseName);
