@@ -100,14 +100,14 @@ namespace MeldaTra.Presenter.Helper
                         currentCulture = "zh-CHS";
                         break;
                 }
-                string chineseCHMFileName = string.Format("{0}{1}.CHM",fileName,
+                string cultureCHMFileName = string.Format("{0}{1}.CHM",fileName,
                     string.IsNullOrEmpty(currentCulture)?string.Empty:"_"+currentCulture);
                 try
                 {
                     // The existence check is resolved against the startup folder, while a relative
                     // FileName also resolves through WorkingDirectory when the process is started.
-                    if (File.Exists(_startInfo.WorkingDirectory + "\\" + chineseCHMFileName))
-                        fileName = chineseCHMFileName;
+                    if (File.Exists(_startInfo.WorkingDirectory + "\\" + cultureCHMFileName))
+                        fileName = cultureCHMFileName;
                     else
                         fileName += "_en.CHM";
 
