@@ -104,7 +104,7 @@ namespace MeldaTra.View.Contact
 
         public string GetNodePath(TreeListNode node)
         {
-            return (string)node[1];
+            return (string)node[(int)DynamicFolder.FieldList.Path];
         }
 
         private void OnFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
@@ -112,16 +112,16 @@ namespace MeldaTra.View.Contact
             // With no focused node, both values become empty strings rather than null.
             bool found = FocusedNode != null;
 
-            SelectedPath = found ? (string)FocusedNode[1] : string.Empty;
-            SelectedName = found ? (string)FocusedNode[0] : string.Empty;
+            SelectedPath = found ? (string)FocusedNode[(int)DynamicFolder.FieldList.Path] : string.Empty;
+            SelectedName = found ? (string)FocusedNode[(int)DynamicFolder.FieldList.DisplayName] : string.Empty;
         }
 
         private void OnValidatingEditor(object sender, BaseContainerValidateEditorEventArgs e)
         {
             // Only edits to column 0, the name, are checked. Other columns always pass.
-            if (FocusedColumn.AbsoluteIndex != 0)
+            if (FocusedColumn.AbsoluteIndex != (int)DynamicFolder.FieldList.DisplayName)
                 return;
-            string parentPath = Path.GetDirectoryName((string)FocusedNode[1]);
+            string parentPath = Path.GetDirectoryName((string)FocusedNode[(int)DynamicFolder.FieldList.Path]);
 
             // The error text is set before checking, so a rejection for a bad name or for length
             // shows the same message.
