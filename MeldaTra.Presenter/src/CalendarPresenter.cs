@@ -126,7 +126,7 @@ namespace MeldaTra.Presenter
 
         /// <summary>
         /// Stamps an added or changed appointment's record with the UTC time and saves it, as
-        /// FendeDex.AppointmentSave does, so the sync engine sees the change.
+        /// CalendarStoreAccess.AppointmentSave does, so the sync engine sees the change.
         /// </summary>
         private void AppointmentsSaved(object sender, PersistentObjectsEventArgs e)
         {

@@ -130,7 +130,7 @@ namespace ObleZo
         private int index = 0;
         AppointmentComparer aptComaprer = null;
 
-        private FendeDex access_instance = new FendeDex();
+        private CalendarStoreAccess access_instance = new CalendarStoreAccess();
 
         public static void writelog(String message)
         {
@@ -142,7 +142,7 @@ namespace ObleZo
             // first.
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             if (access_instance.AppointmentGet(uid) != null)
@@ -155,7 +155,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             return access_instance.DataBaseChanged;
@@ -170,7 +170,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             ItemInfo ret = new ItemInfo();
@@ -224,7 +224,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             ItemInfo ret = new ItemInfo();
@@ -273,7 +273,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             bool ret = false;
@@ -301,7 +301,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             long ret = 0;
@@ -460,7 +460,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             CalendarInfo objCalendar = new CalendarInfo();
@@ -696,7 +696,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             Appointment appointment = access_instance.AppointmentGet(uid);
@@ -716,7 +716,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             String uid = String.Empty;
@@ -746,7 +746,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             bool bRet = false;
@@ -860,7 +860,7 @@ namespace ObleZo
         {
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
             bool bRet = false;
@@ -901,7 +901,7 @@ namespace ObleZo
 
             if (access_instance == null)
             {
-                access_instance = new FendeDex();
+                access_instance = new CalendarStoreAccess();
             }
 
 

@@ -9,9 +9,9 @@ using MeldaTra.Model.Calendar;
 using DevExpress.Xpo;
 namespace MeldaTra.CalendarAccess
 {
-    public class FendeDex
+    public class CalendarStoreAccess
     {
-        static FendeDex _instance = null;
+        static CalendarStoreAccess _instance = null;
         private SchedulerStorage _calendarStorage = null;
         private readonly CalendarData _calendarData = new CalendarData(null);
         private bool _dataBaseChanged = false;
@@ -22,7 +22,7 @@ namespace MeldaTra.CalendarAccess
         public event HasChange ChangeReport;
         
         #region constructor
-        public FendeDex()
+        public CalendarStoreAccess()
         {           
             // The store is attached before the watcher starts, so a change event never finds an
             // unbound store.
@@ -86,12 +86,12 @@ namespace MeldaTra.CalendarAccess
             }
         }
         #endregion        
-        public static FendeDex Instance
+        public static CalendarStoreAccess Instance
         {
             get {
                 if (null == _instance)
                 { 
-                    _instance = new FendeDex();  
+                    _instance = new CalendarStoreAccess();  
                 }
                 return _instance;
             }
@@ -242,9 +242,9 @@ namespace MeldaTra.CalendarAccess
     }
     public class AppointmentComparer : IComparer<Appointment>
     {
-        private FendeDex m_instance;
+        private CalendarStoreAccess m_instance;
 
-        public AppointmentComparer(FendeDex instance)
+        public AppointmentComparer(CalendarStoreAccess instance)
         {
             m_instance = instance;
         }
