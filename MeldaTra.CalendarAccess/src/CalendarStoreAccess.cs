@@ -149,10 +149,10 @@ namespace MeldaTra.CalendarAccess
             // The UTC stamp is set before Add so the stored object carries it when saved.
             apt.CustomFields["LastModifiedTime"] = DateTime.Now.ToUniversalTime();
             CalendarStore.Appointments.Add(apt);
-            XPBaseObject xPBaseObject = apt.GetSourceObject(CalendarStore) as XPBaseObject; 
-            if (null != xPBaseObject)
+            XPBaseObject sourceObject = apt.GetSourceObject(CalendarStore) as XPBaseObject; 
+            if (null != sourceObject)
             {
-                xPBaseObject.Save();
+                sourceObject.Save();
                 return true;
             }
             // The appointment has already been added to the store even when false is returned.
@@ -160,10 +160,10 @@ namespace MeldaTra.CalendarAccess
         }
         public bool AppointmentDelete(Appointment apt)
         {
-            XPBaseObject xPBaseObject = apt.GetSourceObject(CalendarStore) as XPBaseObject;  
-            if (null != xPBaseObject)
+            XPBaseObject sourceObject = apt.GetSourceObject(CalendarStore) as XPBaseObject;  
+            if (null != sourceObject)
             {
-                xPBaseObject.Delete();
+                sourceObject.Delete();
                 return true;
             }
             return false;
@@ -178,10 +178,10 @@ namespace MeldaTra.CalendarAccess
             }
             foreach (Appointment eachApt in CalendarStore.Appointments.Items)
             {
-                XPBaseObject xPBaseObject = eachApt.GetSourceObject(CalendarStore) as XPBaseObject;
+                XPBaseObject sourceObject = eachApt.GetSourceObject(CalendarStore) as XPBaseObject;
                 // Every source object must have a non-null Guid, or ToString throws. Returns null
                 // when no appointment matches.
-                if (xPBaseObject.GetMemberValue("Guid").ToString() == uid)
+                if (sourceObject.GetMemberValue("Guid").ToString() == uid)
                 {
                     apt = eachApt;
                     break;
@@ -222,8 +222,8 @@ namespace MeldaTra.CalendarAccess
 
         public string AppointmentUID(Appointment apt)
         {
-            XPBaseObject xPBaseObject = apt.GetSourceObject(CalendarStore) as XPBaseObject;
-            object tmp = xPBaseObject.GetMemberValue("Guid");
+            XPBaseObject sourceObject = apt.GetSourceObject(CalendarStore) as XPBaseObject;
+            object tmp = sourceObject.GetMemberValue("Guid");
             if (tmp != null)
                 return tmp.ToString();
             else
@@ -232,8 +232,8 @@ namespace MeldaTra.CalendarAccess
 
         public DateTime AppointmentLastModifiedTimeUTC(Appointment apt)
         {
-            XPBaseObject xPBaseObject = apt.GetSourceObject(CalendarStore) as XPBaseObject;
-            object tmp = xPBaseObject.GetMemberValue("LastModifiedTime");
+            XPBaseObject sourceObject = apt.GetSourceObject(CalendarStore) as XPBaseObject;
+            object tmp = sourceObject.GetMemberValue("LastModifiedTime");
             if (null != tmp)
                 return (DateTime)tmp;
             else
@@ -253,10 +253,10 @@ namespace MeldaTra.CalendarAccess
 
         public int Compare(Appointment x, Appointment y)
         {            
-            XPBaseObject xPBaseObject = x.GetSourceObject(m_instance.CalendarStore) as XPBaseObject;
-            string str1 = xPBaseObject.GetMemberValue("Guid").ToString();
-            xPBaseObject = y.GetSourceObject(m_instance.CalendarStore) as XPBaseObject;
-            string str2 = xPBaseObject.GetMemberValue("Guid").ToString(); 
+            XPBaseObject sourceObject = x.GetSourceObject(m_instance.CalendarStore) as XPBaseObject;
+            string str1 = sourceObject.GetMemberValue("Guid").ToString();
+            sourceObject = y.GetSourceObject(m_instance.CalendarStore) as XPBaseObject;
+            string str2 = sourceObject.GetMemberValue("Guid").ToString(); 
             // string.Compare is culture-sensitive. A null Guid on either side throws.
             return string.Compare(str1, str2);
         }
