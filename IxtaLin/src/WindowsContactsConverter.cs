@@ -507,14 +507,14 @@ namespace IxtaLin
                 // A date set to DateTime.MinValue counts as having no date.
                 if (wContact.Dates["wab:Birthday"].HasValue && wContact.Dates["wab:Birthday"].Value != DateTime.MinValue)
                 {
-                    DateTime Birthdate = (DateTime)wContact.Dates["wab:Birthday"].Value.Date;
+                    DateTime Birthdate = wContact.Dates["wab:Birthday"].Value.Date;
                     //Birthday
                     contactInfo.Birthday = string.Format("{0}/{1}/{2}", Birthdate.Year, Birthdate.Month, Birthdate.Day);
                 }
                 //Anniversary
                 if (wContact.Dates["wab:Anniversary"].HasValue && wContact.Dates["wab:Anniversary"].Value != DateTime.MinValue)
                 {
-                    DateTime anniverdate = (DateTime)wContact.Dates["wab:Anniversary"].Value.Date;
+                    DateTime anniverdate = wContact.Dates["wab:Anniversary"].Value.Date;
                     contactInfo.Anniversary = string.Format("{0}/{1}/{2}", anniverdate.Year, anniverdate.Month, anniverdate.Day);
                 }
             }
