@@ -577,7 +577,7 @@ namespace IxtaLin
                 if (null != tempPicture.Value && tempPicture.Value.Length > 0)
                 {
                     Photo photo = wContact.Photos["UserTile"];
-                    stream = (Stream)photo.Value;
+                    stream = photo.Value;
                 }
                 else if (null != wContact.Photos["UserTile"].Url)
                 {
@@ -597,7 +597,7 @@ namespace IxtaLin
                     image.Save(memStream, image.RawFormat);
                     // Disposed at once, so the photo file is not kept locked.
                     image.Dispose();
-                    stream = (Stream)memStream;
+                    stream = memStream;
                 }
 
                 if (null != stream)
