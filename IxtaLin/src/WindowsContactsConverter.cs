@@ -341,7 +341,7 @@ namespace IxtaLin
             if (null != wContact.Addresses["Personal"])
             {
                 bIsHome = true;
-                PhysicalAddress physicalAddress_Home = (PhysicalAddress)wContact.Addresses["Personal"];
+                PhysicalAddress physicalAddress_Home = wContact.Addresses["Personal"];
 
                 if (!string.IsNullOrEmpty(physicalAddress_Home.Street))
                 {
@@ -367,7 +367,7 @@ namespace IxtaLin
             if (null != wContact.Addresses["Business"])
             {
                 bIsWork = true;
-                PhysicalAddress physicalAddress_Work = (PhysicalAddress)wContact.Addresses["Business"];
+                PhysicalAddress physicalAddress_Work = wContact.Addresses["Business"];
 
                 if (!string.IsNullOrEmpty(physicalAddress_Work.Street))
                 {
