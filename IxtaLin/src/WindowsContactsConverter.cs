@@ -1526,8 +1526,7 @@ namespace IxtaLin
         protected static string[] ContactInfoValueParser(string value)
         {
             string[] separated = { "\t" };
-            string[] valueStr = value.Split(separated, StringSplitOptions.RemoveEmptyEntries);
-            return valueStr;
+            return value.Split(separated, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>
