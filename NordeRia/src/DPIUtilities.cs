@@ -265,10 +265,10 @@ namespace NordeRia
       /// </summary>
       public static int MulDiv(int original, int CurrentDpi, int BaseDpi)
       {
-         float originalFloat = (float)CurrentDpi;
+         float CurrentDpiFloat = (float)CurrentDpi;
          float BaseDpiFloat = (float)BaseDpi;
 
-         float scaleFactor = (originalFloat / BaseDpiFloat);
+         float scaleFactor = (CurrentDpiFloat / BaseDpiFloat);
 
          return (int)((float)original * scaleFactor);
       }
@@ -278,10 +278,10 @@ namespace NordeRia
       /// </summary>
       public static float MulDivFloat(float original, int CurrentDpi, int BaseDpi)
       {
-         float originalFloat = (float)CurrentDpi;
+         float CurrentDpiFloat = (float)CurrentDpi;
          float BaseDpiFloat = (float)BaseDpi;
 
-         float scaleFactor = (originalFloat / BaseDpiFloat);
+         float scaleFactor = (CurrentDpiFloat / BaseDpiFloat);
 
          return (float)((float)original * scaleFactor);
       }
