@@ -283,7 +283,7 @@ namespace NordeRia
 
          float scaleFactor = (CurrentDpiFloat / BaseDpiFloat);
 
-         return (float)((float)original * scaleFactor);
+         return original * scaleFactor;
       }
 
       /// <summary>
