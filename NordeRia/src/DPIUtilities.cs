@@ -217,8 +217,7 @@ namespace NordeRia
          _dpiY = GetDeviceCaps(dc, Convert.ToInt32(DeviceCap.LOGPIXELSY));
          ReleaseDC(IntPtr.Zero, dc);
 
-         var bounds = Screen.PrimaryScreen.Bounds;
-         cxScreen = bounds.Width;
+         cxScreen = Screen.PrimaryScreen.Bounds.Width;
          cyScreen = Screen.PrimaryScreen.Bounds.Height;
 
          _Initialized = true;
