@@ -277,10 +277,10 @@ namespace ObleZo
             }
 
             bool ret = false;
-            Appointment contact = access_instance.AppointmentGet(uid);
-            if (contact != null)
+            Appointment apt = access_instance.AppointmentGet(uid);
+            if (apt != null)
             {
-                DateTime itemModifiedTime = access_instance.AppointmentLastModifiedTimeUTC(contact);
+                DateTime itemModifiedTime = access_instance.AppointmentLastModifiedTimeUTC(apt);
                 itemModifiedTime = new DateTime(itemModifiedTime.Ticks, DateTimeKind.Utc);
 
                 DateTime compareDateTime = DateTime.FromFileTimeUtc(lastCheck);
@@ -305,11 +305,11 @@ namespace ObleZo
             }
 
             long ret = 0;
-            Appointment contact = access_instance.AppointmentGet(uid);
-            if (contact != null)
+            Appointment apt = access_instance.AppointmentGet(uid);
+            if (apt != null)
             {
                 DateTime tempDateTime = DateTime.MinValue;
-                tempDateTime = access_instance.AppointmentLastModifiedTimeUTC(contact);
+                tempDateTime = access_instance.AppointmentLastModifiedTimeUTC(apt);
                 if (tempDateTime != DateTime.MinValue)
                 {
                     tempDateTime = new DateTime(tempDateTime.Ticks, DateTimeKind.Utc);
@@ -712,7 +712,7 @@ namespace ObleZo
         /// The new appointment is recurring when m_recFreq is nonzero. Returns the new uid, or the
         /// empty string if creation, field mapping or save fails.
         /// </summary>
-        public String CreateItem(CalendarInfo contactInfo)
+        public String CreateItem(CalendarInfo calendarInfo)
         {
             if (access_instance == null)
             {
@@ -720,16 +720,16 @@ namespace ObleZo
             }
 
             String uid = String.Empty;
-            Appointment newContact = null;
-            newContact = access_instance.AppointmentNew(contactInfo.m_recFreq != 0);
-            if (newContact != null)
+            Appointment newApt = null;
+            newApt = access_instance.AppointmentNew(calendarInfo.m_recFreq != 0);
+            if (newApt != null)
             {
-                if (CalendarEvent2XtraScheduler(contactInfo, newContact))
+                if (CalendarEvent2XtraScheduler(calendarInfo, newApt))
                 {
-                    bool saveContact = access_instance.AppointmentSave(newContact);
-                    if (saveContact)
+                    bool saved = access_instance.AppointmentSave(newApt);
+                    if (saved)
                     {
-                        uid = access_instance.AppointmentUID(newContact);
+                        uid = access_instance.AppointmentUID(newApt);
                     }
                 }
             }
@@ -895,7 +895,7 @@ namespace ObleZo
         /// Exceptions added later attach to the stored instance. Returns the empty string when
         /// creation or save fails; a failing reload is ignored and still returns the uid.
         /// </summary>
-        public String CreateItemWithExceptions(CalendarInfo contactInfo, int exceptionCount)
+        public String CreateItemWithExceptions(CalendarInfo calendarInfo, int exceptionCount)
         {
             String uid = String.Empty;
 
@@ -907,14 +907,14 @@ namespace ObleZo
 
             _apt2Save = null;
 
-            _apt2Save = access_instance.AppointmentNew(contactInfo.m_recFreq != 0);
+            _apt2Save = access_instance.AppointmentNew(calendarInfo.m_recFreq != 0);
             if (_apt2Save != null)
             {
-                if (CalendarEvent2XtraScheduler(contactInfo, _apt2Save))
+                if (CalendarEvent2XtraScheduler(calendarInfo, _apt2Save))
                 {
-                    bool saveContact = access_instance.AppointmentSave(_apt2Save);
+                    bool saved = access_instance.AppointmentSave(_apt2Save);
 
-                    if (saveContact)
+                    if (saved)
                     {
                         try
                         {
