@@ -60,7 +60,7 @@ namespace MeldaTra.Model.Contact
                 if (ReferenceEquals(_contact, value))
                     return;
 
-                var prevControl = _contact;
+                var prevContact = _contact;
                 _contact = value;
                 
                 // While XPO loads the object from the store only the field is set; the association
@@ -69,11 +69,11 @@ namespace MeldaTra.Model.Contact
                     return;
 
                 // Remove self from the previous owner
-                if (prevControl != null)
+                if (prevContact != null)
                 {
                     // Removed by reference, not looked up by Oid: unsaved addresses share a
                     // placeholder key, so a lookup could find another one or none.
-                    prevControl.Addresses.Remove(this);
+                    prevContact.Addresses.Remove(this);
                 }
 
                 // Add self to the new owner collection
