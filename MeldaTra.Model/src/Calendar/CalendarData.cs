@@ -341,11 +341,11 @@ namespace MeldaTra.Model.Calendar {
                 session.CommitChanges();
                 XPCollection<XPOAppointmentLabel> xpLabels = new XPCollection<XPOAppointmentLabel>(session);
                 // shift down labels
-                foreach (XPOAppointmentLabel label1 in xpLabels) {
+                foreach (XPOAppointmentLabel remaining in xpLabels) {
                     // Ids above the removed one drop by one, e.g. deleting id 2 of 0..4 leaves
                     // 0..3.
-                    if (label1.LabelId > labelId) {
-                        label1.LabelId -= 1;
+                    if (remaining.LabelId > labelId) {
+                        remaining.LabelId -= 1;
                     }
                 }
                 session.CommitChanges();
