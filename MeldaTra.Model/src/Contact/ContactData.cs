@@ -179,7 +179,7 @@ namespace MeldaTra.Model.Contact
                 // the sync sets it again and causes one more pass.
                 FileSystemWatcherTrigger.Reset();
                 //Start re-importing the current database
-                SysContactSynchronizer.TriggerSyncDB((UpdateType.FileSystem));
+                SysContactSynchronizer.TriggerSyncDB(UpdateType.FileSystem);
 
 
                 if (StopFileSystemWatcherThread)
@@ -217,7 +217,7 @@ namespace MeldaTra.Model.Contact
                 return null;
             // A missing key returns null here, and so does a deleted record.
             XPOContact contactRec = uow.GetObjectByKey<XPOContact>(id, true);
-            if (contactRec != null && (contactRec).IsDeleted)
+            if (contactRec != null && contactRec.IsDeleted)
                 contactRec = null;
             return contactRec;
         }
